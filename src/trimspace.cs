@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class trimspace : MonoBehaviour {
+	
+	public string Str1 = "I am legend";
+		
+		private char[] chartrim = new char[1];
+	
+	
+	// Use this for initialization
+	void Start () {
+		chartrim[0]=' ';
+        Str1= Str1.Replace(" ",string.Empty);
+		
+		string s =Str1;
+		print (string.Empty+s);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
