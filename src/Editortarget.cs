@@ -42,6 +42,7 @@ public class Editortarget : MonoBehaviour
 			Timetoassign = Targettime;
 			Scoretoassign = Score;
 			ispaused = false;
+			ResetTimer();
 			pausetex = Resources.Load("Pause") as Texture2D;
 			
 			foreach(Transform child in Pausesetup)
@@ -70,6 +71,8 @@ public class Editortarget : MonoBehaviour
 		// Update is called once per frame
 		void Update ()
 		{
+				restSeconds = Time.time - startTime;
+				roundedRestSeconds = Mathf.RoundToInt(restSeconds);
 				if (Input.GetMouseButtonDown(0))
 				{
 				clickcontrol(Input.mousePosition);
@@ -113,13 +116,13 @@ public class Editortarget : MonoBehaviour
 			if(GameObject.Find("Pausehome").guiTexture.GetScreenRect().Contains(pos))
 			{
 				// Clears the editor test-mode flags before returning to the menu.
-				Leveltarget.isreset=true;
+				Editortarget.isreset=true;
 				Application.LoadLevel("Menu");
 				Time.timeScale=1;
                 BodyTriggerCs.EditorlevelComplete = false;
                 MainView.nowinTestMode = false;
 				Inventory.IsTestingModeEnabled = false;
-				Leveltarget.ResetTimer();
+				Editortarget.ResetTimer();
 				if(!mute.mute1)
 					AudioListener.volume=1;
 			}

@@ -26,8 +26,8 @@ public class Level_User : MonoBehaviour {
 			}
 			
 			count++;
-			Minutes = Mathf.Abs (Leveltarget.roundedRestSeconds / 60);
-			Seconds = Mathf.Abs (Leveltarget.roundedRestSeconds % 60);
+			Minutes = Mathf.Abs (Editortarget.roundedRestSeconds / 60);
+			Seconds = Mathf.Abs (Editortarget.roundedRestSeconds % 60);
 			Finalminutes = Minutes;
 			Finalseconds = Seconds;}
 
@@ -69,7 +69,7 @@ public class Level_User : MonoBehaviour {
 		GameObject.Find ("Flipsscore").guiText.fontSize= Screen.width / 35;
 		GameObject.Find ("Cash").guiText.fontSize= Screen.width / 35;
 		
-		print(Mathf.Abs(Leveltarget.roundedRestSeconds/60)+"  aaaaaaaaaa >>  "+Mathf.Abs(Leveltarget.roundedRestSeconds%60));
+		print(Mathf.Abs(Editortarget.roundedRestSeconds/60)+"  aaaaaaaaaa >>  "+Mathf.Abs(Editortarget.roundedRestSeconds%60));
 
 		
 		// Bonus is 3000 when both the minute part and the second part are under the level's
@@ -79,7 +79,7 @@ public class Level_User : MonoBehaviour {
 		{
 		case 1:
 			// With minutes below 1 the time must be under 40 seconds.
-			if(Mathf.Abs(Leveltarget.roundedRestSeconds/60)<1 && Mathf.Abs(Leveltarget.roundedRestSeconds%60)<40)
+			if(Mathf.Abs(Editortarget.roundedRestSeconds/60)<1 && Mathf.Abs(Editortarget.roundedRestSeconds%60)<40)
 			{
 				GameObject.Find ("Timebonus").guiText.text = "3000";
 				timebonus=3000;
@@ -90,7 +90,7 @@ public class Level_User : MonoBehaviour {
 
 			break;
 		case 2:
-			if(Mathf.Abs(Leveltarget.roundedRestSeconds/60)<2 && Mathf.Abs(Leveltarget.roundedRestSeconds%60)<50)
+			if(Mathf.Abs(Editortarget.roundedRestSeconds/60)<2 && Mathf.Abs(Editortarget.roundedRestSeconds%60)<50)
 			{	GameObject.Find ("Timebonus").guiText.text = "3000";
 				timebonus=3000;
 
@@ -103,7 +103,7 @@ public class Level_User : MonoBehaviour {
 		case 3:
 			// For distance 3, 3:53 qualifies while 2:58 does not, since each part is compared on
 			// its own.
-			if(Mathf.Abs(Leveltarget.roundedRestSeconds/60)<4 && Mathf.Abs(Leveltarget.roundedRestSeconds%60)<54)
+			if(Mathf.Abs(Editortarget.roundedRestSeconds/60)<4 && Mathf.Abs(Editortarget.roundedRestSeconds%60)<54)
 			{	GameObject.Find ("Timebonus").guiText.text = "3000";
 				timebonus=3000;
 
@@ -135,7 +135,7 @@ public class Level_User : MonoBehaviour {
 		// Clears the saved checkpoint and flags the level for reset so a replay or the next level
 		// starts fresh.
 		triggercheck.savepos = Vector3.zero;
-		Leveltarget.isreset = true;
+		Editortarget.isreset = true;
 
 		// Clicks are ignored for the first 3 seconds so taps during the panel animations do not
 		// trigger a button.
@@ -245,9 +245,9 @@ public class Level_User : MonoBehaviour {
 			GUI.Label (LevelscoreGui.rect, "1500", btnstyle);
 			GUI.Label (FlipscoreGui.rect, (Motorcycle_Controller.score*10).ToString (), btnstyle);
 			GUI.Label (TimebonusGui.rect, timebonus.ToString (), btnstyle);
-			// This total uses Leveltarget.Scoretoassign instead of the fixed 1500 used for the
+			// This total uses Editortarget.Scoretoassign instead of the fixed 1500 used for the
 			// saved total, so the two can differ.
-			GUI.Label (TotalscoreGui.rect, ((Leveltarget.Scoretoassign+Motorcycle_Controller.score*10+
+			GUI.Label (TotalscoreGui.rect, ((Editortarget.Scoretoassign+Motorcycle_Controller.score*10+
 				timebonus))
 					.ToString (), btnstyle);
 			
@@ -261,7 +261,7 @@ public class Level_User : MonoBehaviour {
 			// Daily mode shows the remaining time as minutes : seconds, e.g. 125 seconds shows "2
 			// : 5" without zero padding.
 			GUI.Label(TotalscoreGui.rect,
-			     (Mathf.Abs(Leveltarget.roundedRestSeconds/60)+" : "+Mathf.Abs(Leveltarget.roundedRestSeconds%60)).ToString()
+			     (Mathf.Abs(Editortarget.roundedRestSeconds/60)+" : "+Mathf.Abs(Editortarget.roundedRestSeconds%60)).ToString()
 			     , btnstyle);
 		}
 

@@ -76,7 +76,7 @@ public class Menu : MonoBehaviour
         BodyTriggerCs.Islevelcompleted = false;
         // Statics outlive scene loads, so state left over from a previous run is cleared here each
         // time the menu opens.
-        Leveltarget.isreset = true;
+        Editortarget.isreset = true;
         triggercheck.savepos = Vector3.zero;
         InCrateLvl = false;
         InDownloadLvl = false;

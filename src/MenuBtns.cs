@@ -54,12 +54,14 @@ public class MenuBtns : MonoBehaviour
             }
             if (GameObject.Find("UserlvlBtn").guiTexture.GetScreenRect().Contains(position))
             {
-                //Currently does nothing
+                Menu_Vallavex.MenuDown();
+                Menu_Vallavex.userlvlUp();
             }
             if (GameObject.Find("DialyChallengeBtn").guiTexture.GetScreenRect().Contains(position))
             {
                 if (Menu_Vallavex.canPlayChallenge)
                 { 
+                    Menu_Vallavex.mee.DailychallangeUp();
                 }
                 else
                 {
@@ -71,10 +73,14 @@ public class MenuBtns : MonoBehaviour
         // the scene at all times.
         if (GameObject.Find("dailypopupclose").guiTexture.GetScreenRect().Contains(position))
         {
+            Menu_Vallavex.DailychallangeDown();
         }
 	    if (GameObject.Find("DialychallengePlaylvlBtn").guiTexture.GetScreenRect().Contains(position))
 	    {
          print(" daily mode 1??");
+         Menu.Isdialymode = true;
+         Menu_Vallavex.mee.StoreTheTimings();
+         LevelParser.mee.getLevelDataAt(MironoJsonListParser.dailyChallengelevelName, false);
 	    }
         
     }

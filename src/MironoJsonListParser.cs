@@ -33,7 +33,8 @@ private int hundredCounter;
 	}
 	
 	public static void getAllUserLevelData(){
-		mee.StartCoroutine("getTopLevelsList");	
+		mee.hundredCounter = 0;
+		mee.StartCoroutine(mee.getTopLevelsList(mee.hundredCounter));	
 	}
 	
 	IEnumerator getTopLevelsList(int nm){

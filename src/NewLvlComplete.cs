@@ -65,7 +65,7 @@ public class NewLvlComplete : MonoBehaviour
 		GUI.skin = this.GuiSkinStyle;
 		if (this.ShowCount >= 1)
 		{
-			GUI.Box(new Rect((float)Screen.width / 3.1f, (float)Screen.height / 3.2f, (float)Screen.width / 2.8f, (float)(Screen.height / 12)), string.Concat("                   ", Leveltarget.Scoretoassign.ToString()));
+			GUI.Box(new Rect((float)Screen.width / 3.1f, (float)Screen.height / 3.2f, (float)Screen.width / 2.8f, (float)(Screen.height / 12)), string.Concat("                   ", Editortarget.Scoretoassign.ToString()));
 		}
 		if (this.ShowCount >= 2)
 		{
@@ -78,7 +78,7 @@ public class NewLvlComplete : MonoBehaviour
 		if (this.ShowCount >= 4)
 		{
 			GUI.skin = this.GuiSkinStyle2;
-			GUI.Box(new Rect((float)Screen.width / 3.1f, (float)Screen.height / 1.65f, (float)Screen.width / 2.8f, (float)(Screen.height / 12)), string.Concat("Total Score                  ", (float)Leveltarget.Scoretoassign + (float)Motorcycle_Controller.score * 10f + this.timebonus));
+			GUI.Box(new Rect((float)Screen.width / 3.1f, (float)Screen.height / 1.65f, (float)Screen.width / 2.8f, (float)(Screen.height / 12)), string.Concat("Total Score                  ", (float)Editortarget.Scoretoassign + (float)Motorcycle_Controller.score * 10f + this.timebonus));
 		}
 		if (this.ShowCount >= 5)
 		{
@@ -107,7 +107,7 @@ public class NewLvlComplete : MonoBehaviour
 		base.Invoke("Now", 1f);
 		// Finishing inside the target time earns 3000 and otherwise 1000; the remaining seconds
 		// are compared by absolute value.
-		if (Leveltarget.Timetoassign >= Mathf.Abs(Leveltarget.roundedRestSeconds))
+		if (Editortarget.Timetoassign >= Mathf.Abs(Editortarget.roundedRestSeconds))
 		{
 			this.timebonus = 3000f;
 		}
@@ -117,7 +117,7 @@ public class NewLvlComplete : MonoBehaviour
 		}
 		// Coins earned are half the total score. Example: 2000 target score + 50 flips × 10 + 3000
 		// bonus = 5500, which adds 2750 to the balance.
-		this.cashtoassign = (float)PlayerPrefs.GetInt(gameEnum.Earnedcash) + ((float)Leveltarget.Scoretoassign + (float)Motorcycle_Controller.score * 10f + this.timebonus) / 2f;
+		this.cashtoassign = (float)PlayerPrefs.GetInt(gameEnum.Earnedcash) + ((float)Editortarget.Scoretoassign + (float)Motorcycle_Controller.score * 10f + this.timebonus) / 2f;
 		PlayerPrefs.SetInt(gameEnum.Earnedcash, (int)this.cashtoassign);
 		// Unlocks one more level only when the player has not already passed this level, so
 		// replaying an old level unlocks nothing.
@@ -128,7 +128,7 @@ public class NewLvlComplete : MonoBehaviour
 		// Clears the saved position and marks the level for reset, so the next play starts from
 		// the beginning.
 		triggercheck.savepos = Vector3.zero;
-		Leveltarget.isreset = true;
+		Editortarget.isreset = true;
 		base.Invoke("adddelay", 1f);
 	}
 
@@ -162,7 +162,7 @@ public class NewLvlComplete : MonoBehaviour
 		}
 		if (GameObject.Find("Replay").guiTexture.GetScreenRect().Contains(pos))
 		{
-			Leveltarget.isreset = true;
+			Editortarget.isreset = true;
 			// Scene names are expected to follow the pattern "LEVEL" plus the level number.
 			UnityEngine.Application.LoadLevel(string.Concat("LEVEL", Menu.Levelnumber));
 		}

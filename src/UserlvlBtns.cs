@@ -46,12 +46,12 @@ public class UserlvlBtns : MonoBehaviour {
 				Menu_Vallavex.userlvlDown();
 				
 				// The download list is rebuilt after its panel is raised.
-				SliderControlHorizontal.mee.setDownloadedItems();
+				downloadlevelsscroll.mee.setDownloadedItems();
 				
 			}
 			if(GameObject.Find("create").guiTexture.GetScreenRect().Contains(position))
 			{
-				SlidercreatelvlControlHorizontal.mee.setCreatedItems();
+				createlevelsscroll.mee.setCreatedItems();
 				Menu_Vallavex.CreatelvlUp();
 				Menu_Vallavex.userlvlDown();
 				

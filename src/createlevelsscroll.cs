@@ -11,6 +11,7 @@ public class createlevelsscroll : MonoBehaviour {
 	public Texture[] aaa;
 
 	public static  createlevelsscroll mee =null;
+	public static bool createlvledit;
 	
 	void Start () 
 	{

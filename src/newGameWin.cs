@@ -52,13 +52,13 @@ public class newGameWin : MonoBehaviour {
 
 			
 		// Finishing within the target time earns 3000, otherwise 1000.
-		if(Leveltarget.Timetoassign >= Mathf.Abs(Leveltarget.roundedRestSeconds))
+		if(Editortarget.Timetoassign >= Mathf.Abs(Editortarget.roundedRestSeconds))
 			timebonus = 3000f ;
 		else
 			timebonus =1000f ;
 		// Half the displayed total is added to the saved coins, e.g. score 2000, 5 flips (50) and
 		// bonus 3000 give 5050, so 2525 more coins. This runs once each time the scene loads.
-		cashtoassign = PlayerPrefs.GetInt(gameEnum.Earnedcash) + ((Leveltarget.Scoretoassign ) + ((Motorcycle_Controller.score * 10) )  + timebonus)/2;
+		cashtoassign = PlayerPrefs.GetInt(gameEnum.Earnedcash) + ((Editortarget.Scoretoassign ) + ((Motorcycle_Controller.score * 10) )  + timebonus)/2;
 		// The cast drops any fraction, so half of an odd total rounds down.
 		PlayerPrefs.SetInt(gameEnum.Earnedcash, (int)cashtoassign);
 		// Only unlocks a level when the one just beaten is the furthest unlocked, so replaying an
@@ -68,7 +68,7 @@ public class newGameWin : MonoBehaviour {
 			PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) + 1);
 		}
 		triggercheck.savepos = Vector3.zero ;
-		Leveltarget.isreset=true ;
+		Editortarget.isreset=true ;
 
 		Invoke("adddelay",2f);
 	}
@@ -107,7 +107,7 @@ public class newGameWin : MonoBehaviour {
 		}
 		if(GameObject.Find("Replay").guiTexture.GetScreenRect().Contains(pos))
 		{
-			Leveltarget.isreset=true ;
+			Editortarget.isreset=true ;
 			Application.LoadLevel("LEVEL"+Menu.Levelnumber);
 		}
 
@@ -146,7 +146,7 @@ public class newGameWin : MonoBehaviour {
 		GUI.skin = GuiSkinStyle;
 
 		if(ShowCount >=1)
-		GUI.Box (new Rect (Screen.width/3.1f,Screen.height/3.2f, Screen.width /2.8f, Screen.height/12),"Level Score                   " + Leveltarget.Scoretoassign);
+		GUI.Box (new Rect (Screen.width/3.1f,Screen.height/3.2f, Screen.width /2.8f, Screen.height/12),"Level Score                   " + Editortarget.Scoretoassign);
 		if(ShowCount >=2)
 		GUI.Box (new Rect (Screen.width/3.1f,Screen.height/2.45f, Screen.width /2.8f, Screen.height/12),"Flip  Score                    " +(( Motorcycle_Controller.score * 10)));
 		if(ShowCount >=3)
@@ -154,7 +154,7 @@ public class newGameWin : MonoBehaviour {
 		if(ShowCount >=4)
 		{
 			GUI.skin = GuiSkinStyle2;
-			GUI.Box(new Rect(Screen.width/3.1f, Screen.height/1.65f , Screen.width /2.8f, Screen.height/12),"Total Score                  " + (Leveltarget.Scoretoassign+ ((Motorcycle_Controller.score * 10)) + timebonus));
+			GUI.Box(new Rect(Screen.width/3.1f, Screen.height/1.65f , Screen.width /2.8f, Screen.height/12),"Total Score                  " + (Editortarget.Scoretoassign+ ((Motorcycle_Controller.score * 10)) + timebonus));
 		}
 		if(ShowCount >= 5)
 		{

@@ -40,7 +40,7 @@ public class prevCreated : MonoBehaviour {
 	{
 		// Play and share answer only when the list is not in edit mode, and edit answers only when
 		// it is.
-		if(playBtn.guiTexture.GetScreenRect().Contains(pos) && playBtn.activeInHierarchy && SlidercreatelvlControlHorizontal.createlvledit == false)
+		if(playBtn.guiTexture.GetScreenRect().Contains(pos) && playBtn.activeInHierarchy && createlevelsscroll.createlvledit == false)
 		{
 			
 			print ("playlevel"+levelName);
@@ -49,7 +49,7 @@ public class prevCreated : MonoBehaviour {
 			Menu.InCrateLvl = false;
 			Menu.InDownloadLvl = false;
 		}
-		if(editlvl.guiTexture.GetScreenRect().Contains(pos) && editlvl.activeInHierarchy && SlidercreatelvlControlHorizontal.createlvledit == true)
+		if(editlvl.guiTexture.GetScreenRect().Contains(pos) && editlvl.activeInHierarchy && createlevelsscroll.createlvledit == true)
 		{
 			
 			Menu.InCrateLvl = false;
@@ -66,7 +66,7 @@ public class prevCreated : MonoBehaviour {
 			LevelParser.mee.getLevelDataAt(levelName,true);	
 		}
 		
-		if(sharebtn.guiTexture.GetScreenRect().Contains(pos) && sharebtn.activeInHierarchy && SlidercreatelvlControlHorizontal.createlvledit == false)
+		if(sharebtn.guiTexture.GetScreenRect().Contains(pos) && sharebtn.activeInHierarchy && createlevelsscroll.createlvledit == false)
 		{
 			print ("jdoe sharing levelname="+levelName);
 			

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Finishblast : MonoBehaviour {
+	public static bool isfinished;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class biketexturechange : MonoBehaviour {
+	public static bool isbikeclicked;
+}

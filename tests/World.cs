@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from a reset world with empty PlayerPrefs of its own and the game's statics as a
+/// fresh start has them; the levels server stand-in, seeded with 150 levels, serves them all.
+/// </summary>
+public abstract class World
+{
+	protected static readonly LevelsServer Server = new LevelsServer(Enumerable.Range(1, 150).Select(i => new LevelsServer.Level { uname = "user" + i, levelname = "LVL" + i, played = "" + i * 2, stars = "" + i % 6, leveldata = "{\"skyboxnumber\":" + i % 5 + ",\"lvldistance\":1,\"objs\":[{\"name\":\"Ramp\",\"xx\":" + i * 100 + ",\"yy\":-200,\"zz\":0}]}" })).Start(0);
+
+	protected World()
+	{
+		Host.Echo = false;
+		Host.PrefsFile = Path.Combine(Path.GetTempPath(), "game-tests-playerprefs.txt");
+		Host.Reset();
+		PlayerPrefs.DeleteAll();
+		Proxy(Server.Port);
+		MironoJsonListParser.AllUserLevelsList.Clear();
+		MironoJsonListParser.dailyChallengelevelName = string.Empty;
+		MainView.allobjs.Clear();
+		MainView.nowinTestMode = false;
+		snapper.allOthers.Clear();
+		snapper.iammoving = null;
+		Level_User.count = 0;
+		Menu.Isdialymode = false;
+		Menu.islevelcomplete = false;
+		Menu.skyboxnumber = -1;
+		Menu.lvldistance = 0;
+		Menu.Levelnumber = 1;
+		TutorialCheck.inTutorialMoode = false;
+		Editortarget.ispaused = false;
+		Inventory.IsTestingModeEnabled = false;
+		prevCreated.lvledit = false;
+		createlevelsscroll.createlvledit = false;
+		Motorcycle_Controller.score = 0;
+		Loading.LevelName = string.Empty;
+	}
+
+	protected static void Proxy(int port) { Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port); }
+
+	/// <summary>An object with the components, in the scene.</summary>
+	protected static GameObject Obj(string name, params Type[] components)
+	{
+		GameObject go = new GameObject(name);
+		foreach (Type t in components) go.AddComponent(t);
+		return go;
+	}
+
+	/// <summary>A script whose fields are set before its Awake, as a scene sets them.</summary>
+	protected static T Script<T>(string name, Action<T> set = null) where T : MonoBehaviour
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		T script = go.AddComponent<T>();
+		if (set != null) set(script);
+		go.SetActive(true);
+		return script;
+	}
+
+	/// <summary>A 40 by 24 pixel GUITexture centred at (x, y), fractions of the screen.</summary>
+	protected static GUITexture Gui(string name, float x, float y, Transform parent = null)
+	{
+		GameObject go = Obj(name, typeof(GUITexture));
+		go.transform.position = new Vector3(x, y, 0);
+		go.transform.localScale = Vector3.zero;
+		go.guiTexture.pixelInset = new Rect(-20, -12, 40, 24);
+		if (parent != null) go.transform.parent = parent;
+		return go.guiTexture;
+	}
+
+	protected static GUIText Label(string name) { return Obj(name, typeof(GUIText)).guiText; }
+
+	/// <summary>GameConfigs as the boot scene leaves it: kept, and its own start over.</summary>
+	protected static GameConfigs Configs()
+	{
+		GameConfigs configs = Obj("GameConfigs").AddComponent<GameConfigs>();
+		configs.enabled = false;
+		return configs;
+	}
+
+	protected static void Press(MonoBehaviour script, string method)
+	{
+		script.GetType().GetMethod(method).Invoke(script, null);
+		Host.Frame();
+	}
+}
