@@ -53,15 +53,7 @@ public abstract class World
 	}
 
 	/// <summary>A script whose fields are set before its Awake, as a scene sets them.</summary>
-	protected static T Script<T>(string name, Action<T> set = null) where T : MonoBehaviour
-	{
-		GameObject go = new GameObject(name);
-		go.SetActive(false);
-		T script = go.AddComponent<T>();
-		if (set != null) set(script);
-		go.SetActive(true);
-		return script;
-	}
+	protected static T Script<T>(string name, Action<T> set = null) where T : MonoBehaviour { return Host.Script(name, set); }
 
 	/// <summary>A 40 by 24 pixel GUITexture centred at (x, y), fractions of the screen.</summary>
 	protected static GUITexture Gui(string name, float x, float y, Transform parent = null)

@@ -67,6 +67,17 @@ namespace UnityEngine
 			prefabs[path] = prefab;
 		}
 
+		/// <summary>An object with the script, whose fields are set before its Awake, as a scene sets them.</summary>
+		public static T Script<T>(string name, Action<T> set) where T : MonoBehaviour
+		{
+			GameObject go = new GameObject(name);
+			go.SetActive(false);
+			T script = go.AddComponent<T>();
+			if (set != null) set(script);
+			go.SetActive(true);
+			return script;
+		}
+
 		/// <summary>Loads a scene at once, as the first scene of a start is loaded.</summary>
 		public static void Load(string name)
 		{
@@ -76,6 +87,9 @@ namespace UnityEngine
 			if (scenes.TryGetValue(name, out setup)) setup();
 			else Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
 		}
+
+		/// <summary>The names of the active objects of the scene.</summary>
+		public static string[] Active() { return objects.Where(o => o.activeInHierarchy).Select(o => o.name).ToArray(); }
 
 		public static void Run(float seconds)
 		{
