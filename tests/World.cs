@@ -28,6 +28,7 @@ public abstract class World
 		snapper.allOthers.Clear();
 		snapper.iammoving = null;
 		Level_User.count = 0;
+		Menu_Vallavex.InMenuActive = false;
 		Menu.Isdialymode = false;
 		Menu.islevelcomplete = false;
 		Menu.skyboxnumber = -1;
