@@ -1,6 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -41,6 +45,29 @@ public abstract class World
 		createlevelsscroll.createlvledit = false;
 		Motorcycle_Controller.score = 0;
 		Loading.LevelName = string.Empty;
+	}
+
+	/// <summary>A port that answers each request with the body, counting them; port 0 gives a closed one.</summary>
+	protected static int Responder(string body, int[] count)
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		if (body == null) { listener.Stop(); return port; }
+		Task.Run(() =>
+		{
+			while (true)
+				using (TcpClient client = listener.AcceptTcpClient())
+				{
+					NetworkStream stream = client.GetStream();
+					byte[] request = new byte[8192];
+					stream.Read(request, 0, request.Length);
+					count[0]++;
+					byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
+					stream.Write(answer, 0, answer.Length);
+				}
+		});
+		return port;
 	}
 
 	protected static void Proxy(int port) { Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port); }
