@@ -241,6 +241,7 @@ public class UserLevelTests : MenuWorld
 		ramp.transform.position = new Vector3(1.5f, -2, 0);
 		curve.transform.position = new Vector3(4.25f, -1.5f, 0);
 		MainView.allobjs.AddRange(new[] { ramp, curve });
+		Vector3[] places = { ramp.transform.position, curve.transform.position };
 		Menu.skyboxnumber = 3;
 		Menu.lvldistance = 2;
 		NewLvlCompleteUsercreating.NameString = "maker";
@@ -257,7 +258,7 @@ public class UserLevelTests : MenuWorld
 		Host.Run(1.4f);
 		Assert.Equal("LevelEditor", Application.loadedLevelName);
 		Assert.Equal(new[] { "Ramp", "Curve90" }, MainView.allobjs.Select(o => o.name));
-		Assert.Equal(new[] { ramp.transform.position, curve.transform.position }, MainView.allobjs.Select(o => o.transform.position));
+		Assert.Equal(places, MainView.allobjs.Select(o => o.transform.position));
 		Assert.All(MainView.allobjs, o => Assert.Equal("Inventory", o.tag));
 		Assert.Equal(new[] { 3, 2 }, new[] { Menu.skyboxnumber, Menu.lvldistance });
 		Assert.False(MainView.nowinTestMode);

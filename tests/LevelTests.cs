@@ -1,0 +1,333 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LevelTests : World
+{
+	static readonly string[] PauseButtons = { "Pausehome", "Pausereplay", "Pausecontinue", "Pausemoregames", "Pausesound", "Pausebg", "Pausebox" };
+
+	/// <summary>A level scene as Editortarget finds it, loaded under that name.</summary>
+	static void Level(string scene)
+	{
+		Host.Scene(scene, () =>
+		{
+			Gui("Playerpos", .1f, .1f);
+			Transform pause = new GameObject("Pausesetup").transform;
+			for (int i = 0; i < PauseButtons.Length; i++) Gui(PauseButtons[i], .5f, .15f + i * .1f, pause);
+			Gui("Accelerate", .9f, .1f, new GameObject("Controls").transform);
+			Gui("LevelReplay", .2f, .9f);
+			Gui("LevelHome", .3f, .9f);
+			Obj("Camera", typeof(Camera), typeof(AudioSource)).tag = "MainCamera";
+			Obj("Parser", typeof(LevelParser));
+			Host.Script<Editortarget>("Editortarget", e => { e.Pausesetup = pause; e.Targettime = 60; e.Score = 2000; });
+		});
+		Host.Load(scene);
+		Host.Frame();
+	}
+
+	[Fact]
+	public void PauseStopsTimeAndSoundAndTheButtonsResumeOrReplay()
+	{
+		Level("Level3");
+		Assert.Equal(new Rect(0, 0, 40, 24), GameObject.Find("Accelerate").guiTexture.pixelInset);
+		Host.Run(5);
+		Assert.Equal(5, Editortarget.roundedRestSeconds);
+		Host.Click(1239, 675);
+		Assert.True(Editortarget.ispaused);
+		Assert.Equal(10, GameObject.Find("Controls").transform.position.x);
+		Host.Run(0.9f);
+		Assert.Equal(1, Time.timeScale);
+		Host.Run(0.2f);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(0, AudioListener.volume);
+		Assert.Equal(6, Editortarget.roundedRestSeconds);
+		Assert.Equal(.28f, GameObject.Find("Pausecontinue").transform.position.x, 4);
+		Host.ClickOn("Pausecontinue");
+		Assert.False(Editortarget.ispaused);
+		Assert.Equal(new[] { 1f, 1f, 0f }, new[] { Time.timeScale, AudioListener.volume, GameObject.Find("Controls").transform.position.x });
+
+		triggercheck.savepos = Vector3.one;
+		Editortarget first = GameObject.Find("Editortarget").GetComponent<Editortarget>();
+		Host.ClickOn("Pausereplay");
+		Assert.False(first);
+		Assert.Equal(new Vector3(.1f, .1f, 0), triggercheck.savepos);
+		Host.Run(1);
+		Assert.Equal(1, Editortarget.roundedRestSeconds);
+		Host.ClickOn("LevelReplay");
+		Assert.Equal("Level3", Application.loadedLevelName);
+		Host.ClickOn("LevelHome");
+		Assert.Equal("Menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void PausingInTheEditorSavesAndPauseHomeClearsTheTestFlags()
+	{
+		LevelsServer server = new LevelsServer(new LevelsServer.Level[0]).Start(0);
+		Proxy(server.Port);
+		Level("LevelEditor");
+		GameObject ramp = new GameObject("Ramp");
+		MainView.allobjs.Add(ramp);
+		Host.Click(1239, 560);
+		Host.Frame();
+		string code = PlayerPrefs.GetString("createulevels");
+		Assert.Matches("^[A-Z]{5}$", code);
+		Assert.Contains("\"levelname\":\"" + code + "\"", server.Page(0));
+		server.Stop();
+
+		MainView.nowinTestMode = true;
+		BodyTriggerCs.EditorlevelComplete = true;
+		Inventory.IsTestingModeEnabled = true;
+		Editortarget.isreset = false;
+		Host.Run(1.1f);
+		Host.ClickOn("Pausehome");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.False(MainView.nowinTestMode || BodyTriggerCs.EditorlevelComplete || Inventory.IsTestingModeEnabled);
+		Assert.True(Editortarget.isreset);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	static readonly string[] Pieces = "BoxBiglThin BoxSmallThin Curve90 One4CircleSmall One4Circle Ramp InsideCurve SmallCone HalfCircle BoxAngle".Split(' ');
+
+	/// <summary>The level editor's piece bar, with the pieces' prefabs and a camera 12 units back.</summary>
+	static void PieceBar()
+	{
+		foreach (string piece in Pieces) Host.Prefab(piece, new GameObject(piece));
+		GameObject camera = Obj("Camera", typeof(Camera));
+		camera.tag = "MainCamera";
+		camera.transform.position = new Vector3(0, 0, -12);
+		new GameObject("Soundmanager");
+		new GameObject("RTControllers");
+		Gui("control", .9f, .5f, new GameObject("Playarecontrols").transform);
+		Obj("Inventory", typeof(Inventory));
+		Host.Frame();
+	}
+
+	/// <summary>Clicks piece button n of the bar, its scroll at 0.</summary>
+	static void ClickPiece(int n) { Host.Click(20 + 58 + 106 * n + 42, 720 - 52); }
+
+	[Fact]
+	public void PieceBarSpawnsThePieceUnderThePointerUnlessPaused()
+	{
+		PieceBar();
+		ClickPiece(5);
+		GameObject ramp = MainView.allobjs.Single();
+		Assert.Equal(new[] { "Ramp", "Inventory" }, new[] { ramp.name, ramp.tag });
+		Assert.Equal(new Vector3(Inventory.point.x, Inventory.point.y - 2, 0), ramp.transform.position);
+		Assert.True(Inventory.point.x > 0 && Inventory.point.y > 0);
+		Assert.Equal(ramp.transform.position, GameObject.Find("RTControllers").transform.position);
+		Assert.False(GameObject.Find("control").guiTexture.enabled);
+		Assert.Contains("SendMessage Checksound has no receiver!", Host.Errors);
+
+		Host.Click(1125, 595);
+		ClickPiece(5);
+		Assert.Equal("InsideCurve", MainView.allobjs.Last().name);
+		Host.Click(75, 595);
+		ClickPiece(2);
+		Assert.Equal("Curve90", MainView.allobjs.Last().name);
+		Assert.Equal(new Vector3(Inventory.point.x, Inventory.point.y, 0), MainView.allobjs.Last().transform.position);
+
+		Editortarget.ispaused = true;
+		ClickPiece(0);
+		Assert.Equal(3, MainView.allobjs.Count);
+	}
+
+	[Fact]
+	public void TutorialLetsOnlyTheAwaitedPieceThrough()
+	{
+		GUITexture popup = Gui("popup", .5f, .4f);
+		GUITexture arrow = Obj("helpArrow", typeof(GUITexture), typeof(tweenTexture)).guiTexture;
+		Host.Script<TutorialCheck>("Tutorial", t =>
+		{
+			t.MainPopUp = popup; t.helpArrow = arrow;
+			t.allTextures = Enumerable.Range(0, 10).Select(i => (Texture)new Texture2D { name = "step" + i }).ToArray();
+			t.Arrowdirection = new Texture[] { new Texture2D { name = "up" }, new Texture2D { name = "left" }, new Texture2D { name = "down" } };
+			t.planess = new[] { new GameObject("plane0"), new GameObject("plane1"), new GameObject("plane2") };
+		});
+		PieceBar();
+		Assert.True(TutorialCheck.inTutorialMoode);
+		Assert.Equal("step0", popup.texture.name);
+		Host.ClickOn("popup");
+		ClickPiece(5);
+		Assert.Equal(0, TutorialCheck.HelpCount);
+		Assert.Empty(MainView.allobjs);
+
+		ClickPiece(0);
+		Assert.Equal("BoxBiglThin", MainView.allobjs.Single().name);
+		Assert.Equal(1, TutorialCheck.HelpCount);
+		Assert.Equal("step1", popup.texture.name);
+		Assert.Equal("down", arrow.texture.name);
+		Assert.Equal(new Vector3(.75f, .58f, 0), arrow.transform.position);
+		for (int i = 0; i < 4; i++) Host.ClickOn("popup");
+		Assert.Equal(4, TutorialCheck.HelpCount);
+		ClickPiece(5);
+		Assert.Equal(5, TutorialCheck.HelpCount);
+		Assert.Equal("step5", popup.texture.name);
+		Assert.True(TutorialCheck.mee.planess[1].activeSelf && !TutorialCheck.mee.planess[0].activeSelf);
+
+		Host.Load("LevelEditor");
+		Assert.False(TutorialCheck.inTutorialMoode);
+	}
+
+	/// <summary>A level-complete screen: its buttons named as the script finds them, on cells of their own.</summary>
+	static T EndScreen<T>(int level, int seconds = 50) where T : MonoBehaviour
+	{
+		Editortarget.Scoretoassign = 2000;
+		Editortarget.Timetoassign = 60;
+		Editortarget.roundedRestSeconds = seconds;
+		Motorcycle_Controller.score = 5;
+		Menu.Levelnumber = level;
+		PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
+		Gui("watchvideo", .3f, .5f);
+		Gui("Fb", .6f, .6f);
+		int cell = 0;
+		return Host.Script<T>("EndScreen", s =>
+		{
+			foreach (var field in typeof(T).GetFields().Where(f => f.FieldType == typeof(GUITexture)))
+				field.SetValue(s, Gui(field.Name == "home" ? "Home" : field.Name == "reply" ? "Replay" : field.Name == "createNewlevel" ? "Createnew" : field.Name, .5f, .1f + cell++ * .11f));
+			foreach (var field in typeof(T).GetFields().Where(f => f.FieldType == typeof(GUISkin))) field.SetValue(s, new GUISkin());
+		});
+	}
+
+	[Fact]
+	public void LevelCompleteRevealsItsRowsPaysHalfTheTotalAndUnlocksAtTheFrontier()
+	{
+		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 3);
+		EndScreen<NewLvlComplete>(3);
+		Host.Run(0.55f);
+		Assert.Single(GUI.drawn);
+		Host.Run(0.6f);
+		Assert.Equal(new[] { "                   2000", "Flip  Score                    50", "Time  Bonus                   3000", "Total Score                  5050", "$2625" }, GUI.drawn.Select(d => d.text));
+		Assert.Equal(2625, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		Assert.Equal(4, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+		Host.Run(1);
+		Host.ClickOn("Next");
+		Assert.Equal(new[] { "Loading", "Menu" }, new[] { Application.loadedLevelName, Loading.LevelName });
+		Assert.True(Menu.islevelcomplete);
+
+		Host.Reset();
+		EndScreen<NewLvlComplete>(1, -61);
+		Host.Run(2.1f);
+		Assert.Equal(4, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+		Assert.Equal(100 + 1525, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		Host.ClickOn("Replay");
+		Assert.Equal("LEVEL1", Application.loadedLevelName);
+		EndScreen<NewLvlComplete>(1);
+		Host.Run(1.1f);
+		Host.ClickOn("Home");
+		Assert.Equal(new[] { "Loading", "Menu" }, new[] { Application.loadedLevelName, Loading.LevelName });
+	}
+
+	[Fact]
+	public void LevelWonPaysTheSameAndItsButtonsLeave()
+	{
+		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 1);
+		EndScreen<newGameWin>(1);
+		Host.Run(1.3f);
+		Assert.Equal("Total Score                  5050", GUI.drawn[3].text);
+		Assert.Equal(2625, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		Assert.Equal(2, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+		Host.Run(1);
+		Host.ClickOn("Createnew");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.True(Menu.Iscreatenew);
+		Assert.Equal("NormalLevelCompleted", NewLvlCompleteUsercreating.prevScene);
+		foreach (string[] button in new[] { new[] { "Home", "Menu" }, new[] { "Replay", "LEVEL1" } })
+		{
+			EndScreen<newGameWin>(1);
+			Host.Run(2);
+			Host.ClickOn(button[0]);
+			Assert.Equal(button[1], Application.loadedLevelName);
+		}
+	}
+
+	static void UserLevelEnd(int seconds)
+	{
+		Editortarget.roundedRestSeconds = seconds;
+		Editortarget.Scoretoassign = 1500;
+		Menu.lvldistance = 2;
+		Motorcycle_Controller.score = 4;
+		Host.Scene("UserEnd", () =>
+		{
+			int cell = 0;
+			foreach (string name in "Bg Box Moregames Fb Next Coins Footerup Home Title DailyChallenge Congrats Replay LevelscoreGui Bonus Time".Split(' ')) Gui(name, .05f + cell++ * .06f, .5f);
+			foreach (string name in "Cash Scorelevel Totallevelscore Timebonus Flipsscore".Split(' ')) Label(name);
+			Obj("LevelUser", typeof(AudioSource), typeof(Level_User));
+		});
+		Host.Load("UserEnd");
+		Host.Frame();
+	}
+
+	[Fact]
+	public void UserLevelCompletePaysTheTimeBonusOfItsLength()
+	{
+		PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
+		UserLevelEnd(105);
+		Assert.Equal(new[] { "3000", "4540", "2370" }, new[] { "Timebonus", "Totallevelscore", "Cash" }.Select(n => GameObject.Find(n).guiText.text));
+		Assert.Equal(2370, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		Host.Run(3.1f);
+		Assert.Equal(new[] { "1500", "40", "3000", "4540" }, GUI.drawn.Where(d => d.kind == "Label").Select(d => d.text));
+		Host.ClickOn("Replay");
+		Assert.Equal("UserEnd", Application.loadedLevelName);
+
+		Host.Reset();
+		PlayerPrefs.SetInt(gameEnum.Earnedcash, 2370);
+		UserLevelEnd(55);
+		Assert.Equal(new[] { "1000", "2540" }, new[] { "Timebonus", "Totallevelscore" }.Select(n => GameObject.Find(n).guiText.text));
+		Assert.Equal(2370 + 1270, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+	}
+
+	[Fact]
+	public void DailyUserLevelShowsItsTimeAndTheButtonsLeave()
+	{
+		Menu.Isdialymode = true;
+		UserLevelEnd(125);
+		Assert.Equal("2 : 5", GUI.drawn.Single(d => d.kind == "Label").text);
+		Host.ClickOn("Next");
+		Assert.Equal("UserEnd", Application.loadedLevelName);
+		Host.Run(3);
+		Host.ClickOn("Next");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.True(Menu.islevelcomplete);
+		foreach (string[] button in new[] { new[] { "Home", "Menu" }, new[] { "Replay", "UserEnd" } })
+		{
+			UserLevelEnd(125);
+			Host.Run(3.1f);
+			Host.ClickOn(button[0]);
+			Assert.Equal(button[1], Application.loadedLevelName);
+		}
+	}
+
+	[Fact]
+	public void SnapProbeReportsOnlyNearOpponents()
+	{
+		GameObject mover = new GameObject("mover");
+		Host.Script<snapper>("probe", s => { s.ch1 = new GameObject("ch1"); s.ch2 = new GameObject("ch2"); mover = s.gameObject; });
+		foreach (var other in new[] { ("near", -5f, 0f, "oponents"), ("far", 15f, 0f, "oponents"), ("wall", 0f, 5f, "Untagged"), ("roof", 0f, -9f, "oponents") })
+		{
+			GameObject go = Obj(other.Item1, typeof(Collider));
+			go.transform.position = new Vector3(other.Item2, other.Item3, 0);
+			go.tag = other.Item4;
+		}
+		Host.Frame();
+		Assert.Equal(new GameObject[] { GameObject.Find("ch1"), GameObject.Find("ch2") }, snapper.allOthers);
+		snapper.iammoving = mover;
+		Host.Frame();
+		Assert.Equal(new[] { "Near Left..==near", "Near Down..==roof" }, Host.Logs.Where(l => l.StartsWith("Near")));
+	}
+
+	[Fact]
+	public void FitRenamesAChildAfterItsParentAndSizesIt()
+	{
+		Host.SetScreen(1920, 1080);
+		foreach (string parent in new[] { "Menu", "NewLevelComplete" })
+		{
+			GUITexture button = Gui("btn", .5f, .5f, new GameObject(parent).transform);
+			button.pixelInset = new Rect(-64, -32, 128, 64);
+			button.gameObject.AddComponent<fittext>();
+		}
+		Host.Frame();
+		Assert.Equal(new Rect(0, 0, 192, 96), GameObject.Find("btna_Menu").guiTexture.pixelInset);
+		Assert.Equal(new Rect(0, 0, 192, 96), GameObject.Find("btn").guiTexture.pixelInset);
+	}
+}
