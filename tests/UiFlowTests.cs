@@ -116,6 +116,8 @@ public class UiFlowTests : World
 		Press(Obj("Buttons", typeof(ButtonActions)).GetComponent<ButtonActions>(), "Level17");
 		Assert.Equal("Other", Application.loadedLevelName);
 		Assert.Equal(16, PlayerPrefs.GetInt("CurrentLevel"));
+		Press(Obj("Buttons", typeof(ButtonActions)).GetComponent<ButtonActions>(), "More");
+		Assert.Single(Host.OpenedUrls);
 	}
 
 	[Fact]
