@@ -15,12 +15,6 @@ public class UserLevelTests : MenuWorld
 
 	static Transform Holder(string name) { return GameObject.Find(name).transform; }
 
-	static void ClickButton(GameObject button)
-	{
-		Vector2 c = button.guiTexture.GetScreenRect().center;
-		Host.Click(c.x, c.y);
-	}
-
 	[Fact]
 	public void UserLevelsPopupListsLevelsAndLocksItsTabsForTwoSeconds()
 	{
@@ -182,11 +176,11 @@ public class UserLevelTests : MenuWorld
 		prevCreated[] tiles = Holder("createHolder").GetComponentsInChildren<prevCreated>();
 		Assert.Equal(new[] { "tile2", "tile4" }, tiles.Select(t => t.name));
 		Assert.Equal(new[] { "LVL1", "LVL2" }, tiles.Select(t => t.createdlvlcode.text));
-		ClickButton(tiles[0].sharebtn);
+		Host.ClickOn(tiles[0].sharebtn.guiTexture);
 		Assert.Equal("mailto:?subject=Play%20my%20level&body=LVL1", Host.OpenedUrls.Last());
-		ClickButton(tiles[1].editlvl);
+		Host.ClickOn(tiles[1].editlvl.guiTexture);
 		Assert.False(prevCreated.lvledit);
-		ClickButton(tiles[0].playBtn);
+		Host.ClickOn(tiles[0].playBtn.guiTexture);
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.True(MainView.nowinTestMode);
 		Assert.Equal(string.Empty, PlayerPrefs.GetString("ulevels"));
@@ -197,7 +191,7 @@ public class UserLevelTests : MenuWorld
 		Host.ClickOn("create");
 		Host.Frame();
 		createlevelsscroll.createlvledit = true;
-		ClickButton(Holder("createHolder").GetComponentsInChildren<prevCreated>()[1].editlvl);
+		Host.ClickOn(Holder("createHolder").GetComponentsInChildren<prevCreated>()[1].editlvl.guiTexture);
 		Assert.True(prevCreated.lvledit);
 		Assert.Equal("LVL2", prevCreated.overwriteLevelName);
 		Assert.Equal("users", NewLvlCompleteUsercreating.NameString);
@@ -217,10 +211,10 @@ public class UserLevelTests : MenuWorld
 		prevDonloaded[] tiles = Holder("downloadHolder").GetComponentsInChildren<prevDonloaded>();
 		Assert.Equal(new[] { "theme1", "theme3" }, tiles.Select(t => t.myLvlGui.texture.name));
 		Assert.Equal("NOPE", tiles[0].downloadlvlcodetext.text);
-		ClickButton(tiles[0].playBtn);
-		ClickButton(tiles[0].playBtn);
+		Host.ClickOn(tiles[0].playBtn.guiTexture);
+		Host.ClickOn(tiles[0].playBtn.guiTexture);
 		Assert.Single(Host.Logs, l => l.StartsWith("balatm error getting level NOPE 404"));
-		ClickButton(tiles[1].playBtn);
+		Host.ClickOn(tiles[1].playBtn.guiTexture);
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("NOPE_LVL4", PlayerPrefs.GetString("ulevels"));
 		Assert.Equal(4, PlayerPrefs.GetInt("LVL4skyboxnumber"));

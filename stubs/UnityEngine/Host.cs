@@ -103,9 +103,11 @@ namespace UnityEngine
 		public static void Click(float x, float y) { Press(x, y); Release(x, y); }
 
 		/// <summary>Clicks the centre of the named object's GUITexture.</summary>
-		public static void ClickOn(string name)
+		public static void ClickOn(string name) { ClickOn(GameObject.Find(name).guiTexture); }
+
+		public static void ClickOn(GUITexture button)
 		{
-			Vector2 c = GameObject.Find(name).guiTexture.GetScreenRect().center;
+			Vector2 c = button.GetScreenRect().center;
 			Click(c.x, c.y);
 		}
 
@@ -408,26 +410,29 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		static Dictionary<string, Object> assets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+		static Dictionary<string, Object> assets;
+
+		/// <summary>The placeholder art under Resources/ by path without extension, each named after its file.</summary>
+		static Dictionary<string, Object> Assets()
+		{
+			string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+			Dictionary<string, Object> found = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+			if (Directory.Exists(folder))
+				foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+				{
+					string name = Path.GetFileNameWithoutExtension(file);
+					found[Path.ChangeExtension(Path.GetRelativePath(folder, file), null).Replace('\\', '/')] = Path.GetExtension(file).ToLower() == ".ttf" ? (Object)new Font { name = name } : new Texture2D { name = name };
+				}
+			return found;
+		}
 
 		/// <summary>A registered prefab, else the placeholder art of that path under Resources/, else null.</summary>
 		public static Object Load(string path)
 		{
 			Object found;
 			if (Host.prefabs.TryGetValue(path, out found)) return found;
-			if (assets.TryGetValue(path, out found)) return found;
-			string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
-			if (!Directory.Exists(folder)) return null;
-			foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
-			{
-				string relative = Path.GetRelativePath(folder, file).Replace('\\', '/');
-				if (!string.Equals(Path.ChangeExtension(relative, null), path, StringComparison.OrdinalIgnoreCase)) continue;
-				string name = Path.GetFileNameWithoutExtension(file);
-				found = Path.GetExtension(file).ToLower() == ".ttf" ? (Object)new Font { name = name } : new Texture2D { name = name };
-				assets[path] = found;
-				return found;
-			}
-			return null;
+			if (assets == null) assets = Assets();
+			return assets.TryGetValue(path, out found) ? found : null;
 		}
 	}
 }

@@ -57,10 +57,8 @@ namespace UnityEngine
 				bool miss = false;
 				for (int axis = 0; axis < 3 && !miss; axis++)
 				{
-					float o = axis == 0 ? ray.origin.x : axis == 1 ? ray.origin.y : ray.origin.z;
-					float d = axis == 0 ? ray.direction.x : axis == 1 ? ray.direction.y : ray.direction.z;
-					float lo = (axis == 0 ? center.x : axis == 1 ? center.y : center.z) - Math.Abs(axis == 0 ? half.x : axis == 1 ? half.y : half.z);
-					float hi = lo + 2 * Math.Abs(axis == 0 ? half.x : axis == 1 ? half.y : half.z);
+					float o = ray.origin[axis], d = ray.direction[axis];
+					float lo = center[axis] - Math.Abs(half[axis]), hi = center[axis] + Math.Abs(half[axis]);
 					if (Math.Abs(d) < 1e-6f) { miss = o < lo || o > hi; continue; }
 					float t1 = (lo - o) / d, t2 = (hi - o) / d;
 					near = Math.Max(near, Math.Min(t1, t2));
