@@ -1,42 +1,66 @@
-// The start: does the engine's host part for the game's start path on the engine stand-in. It
-// registers the scenes of the start path with the objects that their scripts look up, starts the
-// first scene with GameConfigs, and presses the ButtonActions method that each command-line word
-// names once the scene has settled, as the uGUI button would call it.
+// The start: does the engine's host part for the game on the engine stand-in. It registers the scenes
+// of the start path (Scenes.cs), starts the first scene with GameConfigs, and takes each command-line
+// word once the scene has settled. In the uGUI flow a word names the ButtonActions method that the
+// uGUI button would call; after the first word bike the bike game starts instead, and each word names
+// a GUITexture that is tapped at its centre, as a player taps it.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
 static class Program
 {
+	static bool bike;
+	static string scene = string.Empty;
+	static Dictionary<GameObject, string> shown = new Dictionary<GameObject, string>();
+
 	static void Main(string[] args)
 	{
+		bike = args.Length > 0 && args[0] == "bike";
 		Host.Reset();
-		Host.Scene("PreMenu", Menu);
-		Host.Scene("Menu", Menu);
-		Host.Scene("Loading", () => new GameObject("Loading").AddComponent<Loading>());
-		Host.Scene("LevelSelection", LevelSelection);
-		Host.Scene("Level1", Level1);
+		if (bike) Scenes.Bike(); else Scenes.UiFlow();
 		Console.WriteLine("== start: GameConfigs");
 		new GameObject("GameConfigs").AddComponent<GameConfigs>();
 		Settle();
-		foreach (string word in args)
-		{
-			GameObject buttons = GameObject.Find("Buttons");
-			if (buttons == null || typeof(ButtonActions).GetMethod(word) == null)
-			{
-				Console.WriteLine("== no button " + word + " in " + Application.loadedLevelName);
-				continue;
-			}
-			Console.WriteLine("== press " + word);
-			typeof(ButtonActions).GetMethod(word).Invoke(buttons.GetComponent<ButtonActions>(), null);
-			Settle();
-		}
+		foreach (string word in args.Skip(bike ? 1 : 0))
+			if (bike ? Tap(word) : Press(word)) Settle();
 	}
 
-	/// <summary>Runs frames until no scene has loaded for 7 seconds, telling each scene that loads.</summary>
+	static bool Press(string word)
+	{
+		GameObject buttons = GameObject.Find("Buttons");
+		if (buttons == null || typeof(ButtonActions).GetMethod(word) == null)
+		{
+			Console.WriteLine("== no button " + word + " in " + Application.loadedLevelName);
+			return false;
+		}
+		Console.WriteLine("== press " + word);
+		typeof(ButtonActions).GetMethod(word).Invoke(buttons.GetComponent<ButtonActions>(), null);
+		return true;
+	}
+
+	static bool Tap(string word)
+	{
+		GameObject go = GameObject.Find(word);
+		Rect screen = new Rect(0, 0, Screen.width, Screen.height);
+		if (go == null || go.guiTexture == null || !screen.Contains(go.guiTexture.GetScreenRect().center))
+		{
+			Console.WriteLine("== no GUITexture " + word + " on the screen of " + Application.loadedLevelName);
+			return false;
+		}
+		Console.WriteLine("== tap " + word);
+		Host.ClickOn(go.guiTexture);
+		return true;
+	}
+
+	/// <summary>
+	/// Runs frames until no scene has loaded for 7 seconds, telling each scene that loads; then tells
+	/// what the scene shows, or in the bike game, once its scene has shown, what moved, came, changed
+	/// its text or went.
+	/// </summary>
 	static void Settle()
 	{
-		string scene = Application.loadedLevelName;
+		bool started = false;
 		float quietSince = Time.time;
 		while (Time.time - quietSince < 7)
 		{
@@ -45,47 +69,32 @@ static class Program
 			{
 				scene = Application.loadedLevelName;
 				quietSince = Time.time;
+				started = true;
 				Console.WriteLine("== scene " + scene + " at " + Time.time.ToString("F1") + " s");
 			}
 		}
-		Console.WriteLine("== " + scene + " at " + Time.time.ToString("F1") + " s shows: " + string.Join(", ", Host.Active()));
+		Dictionary<GameObject, string> now = Host.Shown().ToDictionary(go => go, State);
+		if (!bike || started) Console.WriteLine("== " + scene + " at " + Time.time.ToString("F1") + " s shows: " + string.Join(", ", Host.Active()));
+		else
+		{
+			Console.WriteLine("== " + scene + " at " + Time.time.ToString("F1") + " s:");
+			foreach (KeyValuePair<GameObject, string> o in now)
+			{
+				string before;
+				if (!shown.TryGetValue(o.Key, out before)) Console.WriteLine("   + " + o.Value);
+				else if (before != o.Value) Console.WriteLine("     " + o.Value);
+			}
+			foreach (GameObject gone in shown.Keys.Where(go => !now.ContainsKey(go))) Console.WriteLine("   - " + gone.name);
+		}
+		shown = now;
 	}
 
-	static void Menu()
+	static string State(GameObject go)
 	{
-		new GameObject("body").AddComponent<Rigidbody>();
-		Host.Script<MenuAnim>("MenuAnim", m =>
-		{
-			m.Title = new GameObject("Title");
-			m.PlayBtn = new GameObject("PlayBtn");
-			m.StoreBtn = new GameObject("StoreBtn");
-			m.MoreBtn = new GameObject("MoreBtn");
-			m.Train = new GameObject("Train");
-			m.Bike = new GameObject("Bike");
-			m.MenuCamera = new GameObject("MenuCamera");
-		});
-		new GameObject("Buttons").AddComponent<ButtonActions>();
-	}
-
-	static void LevelSelection()
-	{
-		new GameObject("Levels");
-		Host.Script<CheckLevelLocks>("CheckLevelLocks", c =>
-		{
-			c.HomeBtn = new GameObject("HomeBtn");
-			c.StoreBtn = new GameObject("StoreBtn");
-			for (int i = 2; i <= 20; i++)
-				typeof(CheckLevelLocks).GetField("Lock" + i).SetValue(c, new GameObject("Lock" + i));
-		});
-		new GameObject("Buttons").AddComponent<ButtonActions>();
-	}
-
-	static void Level1()
-	{
-		Host.Script<TutorialScreen>("TutorialScreen", t =>
-		{
-			foreach (string name in new[] { "Acc", "Brake", "Front", "Back", "Black", "StoryBg", "Text1", "Text2", "Text3", "Text4", "AccBtn", "BrakeBtn", "FrontBtn", "BackBtn" })
-				typeof(TutorialScreen).GetField(name).SetValue(t, new GameObject(name));
-		});
+		Vector3 p = go.transform.position, s = go.transform.localScale;
+		string state = go.name + " at (" + p.x.ToString("0.##") + ", " + p.y.ToString("0.##") + ")";
+		if (s != Vector3.zero && s != Vector3.one) state += " scale (" + s.x.ToString("0.##") + ", " + s.y.ToString("0.##") + ")";
+		if (go.guiText != null && go.guiText.text != string.Empty) state += " \"" + go.guiText.text + "\"";
+		return state;
 	}
 }

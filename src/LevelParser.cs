@@ -80,10 +80,15 @@ public class LevelParser : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Saves the editor's pieces under the level being edited, or under a new code.
+	/// Saves the editor's pieces under the level being edited, or under a new code that later saves
+	/// of this editor visit keep; a level played in test mode is not saved.
 	/// </summary>
 	public void saveToServer(bool publish)
 	{
+		if (MainView.nowinTestMode)
+		{
+			return;
+		}
 		StartCoroutine(saveLevel());
 	}
 
@@ -119,6 +124,8 @@ public class LevelParser : MonoBehaviour {
 		{
 			addLevelName("createulevels", levelName);
 			PlayerPrefs.SetInt(levelName + "skyboxnumber", Menu.skyboxnumber);
+			prevCreated.overwriteLevelName = levelName;
+			prevCreated.lvledit = true;
 		}
 	}
 

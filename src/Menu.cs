@@ -151,6 +151,11 @@ public class Menu : MonoBehaviour
                               iTween.Hash("x", 0.85, "time", 0.8, "delay", 0.05, "easeType", "easeOutExpo"));
             }
         }
+        if (GameObject.Find("upgradePlay").guiTexture.GetScreenRect().Contains(pos))
+        {
+            Loading.LevelName = "LEVEL" + Levelnumber;
+            Application.LoadLevel("Loading");
+        }
         // i is zero-based: it indexes the unlock strings directly, while object names and price
         // tables use i + 1.
         for (var i = 0; i < 9; i++)

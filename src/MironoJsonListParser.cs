@@ -16,7 +16,7 @@ public class MironoJsonListParser : MonoBehaviour {
 
 public static MironoJsonListParser mee;
 /// <summary>
-/// Each page is appended; nothing here clears the list.
+/// Each page is appended; a fetch from the first page empties the list first.
 /// </summary>
 public static List<LVO> AllUserLevelsList = new List<LVO>();
 public static string dailyChallengelevelName = string.Empty;
@@ -27,6 +27,7 @@ private int hundredCounter;
 	// The counter is both the page number sent as "need" and the stop condition.
 	hundredCounter = 0;
 	mee = this;
+	AllUserLevelsList.Clear();
 	mee.StartCoroutine(getTopLevelsList(hundredCounter));
 	mee.StartCoroutine("getDailyChallenge");
 	print("random number="+RandomString(5));
@@ -34,6 +35,7 @@ private int hundredCounter;
 	
 	public static void getAllUserLevelData(){
 		mee.hundredCounter = 0;
+		AllUserLevelsList.Clear();
 		mee.StartCoroutine(mee.getTopLevelsList(mee.hundredCounter));	
 	}
 	

@@ -1,27 +1,15 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
 public class LevelTests : World
 {
-	static readonly string[] PauseButtons = { "Pausehome", "Pausereplay", "Pausecontinue", "Pausemoregames", "Pausesound", "Pausebg", "Pausebox" };
-
-	/// <summary>A level scene as Editortarget finds it, loaded under that name.</summary>
-	static void Level(string scene)
+	/// <summary>A scene of the bike game, loaded under its name.</summary>
+	static void Level(string scene, Action setup)
 	{
-		Host.Scene(scene, () =>
-		{
-			Gui("Playerpos", .1f, .1f);
-			Transform pause = new GameObject("Pausesetup").transform;
-			for (int i = 0; i < PauseButtons.Length; i++) Gui(PauseButtons[i], .5f, .15f + i * .1f, pause);
-			Gui("Accelerate", .9f, .1f, new GameObject("Controls").transform);
-			Gui("LevelReplay", .2f, .9f);
-			Gui("LevelHome", .3f, .9f);
-			Obj("Camera", typeof(Camera), typeof(AudioSource)).tag = "MainCamera";
-			Obj("Parser", typeof(LevelParser));
-			Host.Script<Editortarget>("Editortarget", e => { e.Pausesetup = pause; e.Targettime = 60; e.Score = 2000; });
-		});
+		Host.Scene(scene, setup);
 		Host.Load(scene);
 		Host.Frame();
 	}
@@ -29,7 +17,7 @@ public class LevelTests : World
 	[Fact]
 	public void PauseStopsTimeAndSoundAndTheButtonsResumeOrReplay()
 	{
-		Level("Level3");
+		Level("LEVEL3", Scenes.BikeLevel);
 		Assert.Equal(new Rect(0, 0, 40, 24), GameObject.Find("Accelerate").guiTexture.pixelInset);
 		Host.Run(5);
 		Assert.Equal(5, Editortarget.roundedRestSeconds);
@@ -55,52 +43,43 @@ public class LevelTests : World
 		Host.Run(1);
 		Assert.Equal(1, Editortarget.roundedRestSeconds);
 		Host.ClickOn("LevelReplay");
-		Assert.Equal("Level3", Application.loadedLevelName);
+		Assert.Equal("LEVEL3", Application.loadedLevelName);
 		Host.ClickOn("LevelHome");
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
 	[Fact]
-	public void PausingInTheEditorSavesAndPauseHomeClearsTheTestFlags()
+	public void PausingInTheEditorSavesOnceAndPauseHomeClearsTheTestFlags()
 	{
 		LevelsServer server = new LevelsServer(new LevelsServer.Level[0]).Start(0);
 		Proxy(server.Port);
-		Level("LevelEditor");
-		GameObject ramp = new GameObject("Ramp");
-		MainView.allobjs.Add(ramp);
-		Host.Click(1239, 560);
-		Host.Frame();
+		Level("LevelEditor", Scenes.LevelEditor);
+		MainView.allobjs.Add(new GameObject("Ramp"));
+		for (int pause = 0; pause < 2; pause++)
+		{
+			Host.Click(1239, 560);
+			Host.Run(1.1f);
+			Host.ClickOn("Pausecontinue");
+		}
 		string code = PlayerPrefs.GetString("createulevels");
 		Assert.Matches("^[A-Z]{5}$", code);
-		Assert.Contains("\"levelname\":\"" + code + "\"", server.Page(0));
-		server.Stop();
+		Assert.Equal(new[] { code }, Regex.Matches(server.Page(0), "\"levelname\":\"(\\w+)\"").Select(m => m.Groups[1].Value));
 
+		prevCreated.lvledit = false;
 		MainView.nowinTestMode = true;
 		BodyTriggerCs.EditorlevelComplete = true;
 		Inventory.IsTestingModeEnabled = true;
 		Editortarget.isreset = false;
+		Host.Click(1239, 675);
 		Host.Run(1.1f);
+		Assert.Equal(code, PlayerPrefs.GetString("createulevels"));
+		Assert.Single(Regex.Matches(server.Page(0), "levelname"));
+		server.Stop();
 		Host.ClickOn("Pausehome");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.False(MainView.nowinTestMode || BodyTriggerCs.EditorlevelComplete || Inventory.IsTestingModeEnabled);
 		Assert.True(Editortarget.isreset);
 		Assert.Equal(1, Time.timeScale);
-	}
-
-	static readonly string[] Pieces = "BoxBiglThin BoxSmallThin Curve90 One4CircleSmall One4Circle Ramp InsideCurve SmallCone HalfCircle BoxAngle".Split(' ');
-
-	/// <summary>The level editor's piece bar, with the pieces' prefabs and a camera 12 units back.</summary>
-	static void PieceBar()
-	{
-		foreach (string piece in Pieces) Host.Prefab(piece, new GameObject(piece));
-		GameObject camera = Obj("Camera", typeof(Camera));
-		camera.tag = "MainCamera";
-		camera.transform.position = new Vector3(0, 0, -12);
-		new GameObject("Soundmanager");
-		new GameObject("RTControllers");
-		Gui("control", .9f, .5f, new GameObject("Playarecontrols").transform);
-		Obj("Inventory", typeof(Inventory));
-		Host.Frame();
 	}
 
 	/// <summary>Clicks piece button n of the bar, its scroll at 0.</summary>
@@ -109,7 +88,7 @@ public class LevelTests : World
 	[Fact]
 	public void PieceBarSpawnsThePieceUnderThePointerUnlessPaused()
 	{
-		PieceBar();
+		Level("LevelEditor", Scenes.LevelEditor);
 		ClickPiece(5);
 		GameObject ramp = MainView.allobjs.Single();
 		Assert.Equal(new[] { "Ramp", "Inventory" }, new[] { ramp.name, ramp.tag });
@@ -135,19 +114,11 @@ public class LevelTests : World
 	[Fact]
 	public void TutorialLetsOnlyTheAwaitedPieceThrough()
 	{
-		GUITexture popup = Gui("popup", .5f, .4f);
-		GUITexture arrow = Obj("helpArrow", typeof(GUITexture), typeof(tweenTexture)).guiTexture;
-		Host.Script<TutorialCheck>("Tutorial", t =>
-		{
-			t.MainPopUp = popup; t.helpArrow = arrow;
-			t.allTextures = Enumerable.Range(0, 10).Select(i => (Texture)new Texture2D { name = "step" + i }).ToArray();
-			t.Arrowdirection = new Texture[] { new Texture2D { name = "up" }, new Texture2D { name = "left" }, new Texture2D { name = "down" } };
-			t.planess = new[] { new GameObject("plane0"), new GameObject("plane1"), new GameObject("plane2") };
-		});
-		PieceBar();
+		Level("TutorialScene", Scenes.TutorialScene);
+		GUITexture popup = GameObject.Find("MainPopUp").guiTexture, arrow = GameObject.Find("helpArrow").guiTexture;
 		Assert.True(TutorialCheck.inTutorialMoode);
 		Assert.Equal("step0", popup.texture.name);
-		Host.ClickOn("popup");
+		Host.ClickOn("MainPopUp");
 		ClickPiece(5);
 		Assert.Equal(0, TutorialCheck.HelpCount);
 		Assert.Empty(MainView.allobjs);
@@ -158,7 +129,7 @@ public class LevelTests : World
 		Assert.Equal("step1", popup.texture.name);
 		Assert.Equal("down", arrow.texture.name);
 		Assert.Equal(new Vector3(.75f, .58f, 0), arrow.transform.position);
-		for (int i = 0; i < 4; i++) Host.ClickOn("popup");
+		for (int i = 0; i < 4; i++) Host.ClickOn("MainPopUp");
 		Assert.Equal(4, TutorialCheck.HelpCount);
 		ClickPiece(5);
 		Assert.Equal(5, TutorialCheck.HelpCount);

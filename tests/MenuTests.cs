@@ -5,6 +5,28 @@ using Xunit;
 public class MenuTests : MenuWorld
 {
 	[Fact]
+	public void BikeStartBootsIntoItsMenuWhoseGarageOpensTheChosenLevel()
+	{
+		Scenes.Bike();
+		Obj("GameConfigs", typeof(GameConfigs));
+		Host.Run(1.8f);
+		Assert.Equal("PreMenu", Application.loadedLevelName);
+		Assert.True(Menu_Vallavex.InMenuActive);
+		Host.ClickOn("PlaylvlBtn");
+		Host.Run(1.3f);
+		Host.ClickOn("Level1");
+		Host.Run(1);
+		Host.ClickOn("upgradePlay");
+		Host.Run(1.3f);
+		Assert.Equal("LEVEL1", Application.loadedLevelName);
+		Assert.NotNull(GameObject.Find("Editortarget"));
+		Host.ClickOn("LevelHome");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.NotNull(GameObject.Find("MenuVallavex"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
 	public void MenuPagesSlideSetTheirFlagsAndFitTheScreen()
 	{
 		Host.SetScreen(1920, 1080);
@@ -217,5 +239,8 @@ public class MenuTests : MenuWorld
 		Host.ClickOn("Buy");
 		Assert.Equal("110000000", PlayerPrefs.GetString(gameEnum.Helmetsunlocked));
 		Assert.Equal(4800, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+
+		Host.ClickOn("upgradePlay");
+		Assert.Equal(new[] { "Loading", "LEVEL1" }, new[] { Application.loadedLevelName, Loading.LevelName });
 	}
 }

@@ -78,12 +78,9 @@ public class UiFlowTests : World
 		Configs();
 		PlayerPrefs.SetInt("isFirstTimeLaunch", 2);
 		AdMobAndroid.requestInterstital("id");
-		Rigidbody body = Obj("body", typeof(Rigidbody)).rigidbody;
-		MenuAnim anim = Script<MenuAnim>("MenuAnim", m =>
-		{
-			m.Title = new GameObject("Title"); m.PlayBtn = new GameObject("PlayBtn"); m.StoreBtn = new GameObject("StoreBtn");
-			m.MoreBtn = new GameObject("MoreBtn"); m.Train = new GameObject("Train"); m.Bike = new GameObject("Bike"); m.MenuCamera = new GameObject("MenuCamera");
-		});
+		UiMenu();
+		Rigidbody body = GameObject.Find("body").rigidbody;
+		MenuAnim anim = GameObject.Find("MenuAnim").GetComponent<MenuAnim>();
 		anim.transform.rotation = Quaternion.Euler(0, 90, 0);
 		Host.Run(0.1f);
 		Assert.Equal(2, PlayerPrefs.GetInt("tutorialscreen"));
@@ -136,21 +133,10 @@ public class UiFlowTests : World
 		Assert.Equal(-1000, levels.localPosition.x);
 	}
 
-	static CheckLevelLocks Locks()
-	{
-		new GameObject("Levels");
-		return Script<CheckLevelLocks>("Locks", c =>
-		{
-			c.HomeBtn = new GameObject("HomeBtn");
-			c.StoreBtn = new GameObject("StoreBtn");
-			for (int i = 2; i <= 20; i++) typeof(CheckLevelLocks).GetField("Lock" + i).SetValue(c, new GameObject("Lock" + i));
-		});
-	}
-
 	[Fact]
 	public void LevelLocksHideTheUnlockedLevelsAndShowTheirPage()
 	{
-		Locks();
+		UiLevelSelection();
 		Host.Run(0.3f);
 		Assert.Equal(1, PlayerPrefs.GetInt("TotalLevelsUnlocked"));
 		Assert.NotNull(GameObject.Find("Lock2"));
@@ -158,7 +144,7 @@ public class UiFlowTests : World
 
 		Host.Reset();
 		PlayerPrefs.SetInt("TotalLevelsUnlocked", 5);
-		Locks();
+		UiLevelSelection();
 		Host.Run(0.3f);
 		Assert.Null(GameObject.Find("Lock5"));
 		Assert.Null(GameObject.Find("Lock2"));
@@ -211,11 +197,8 @@ public class UiFlowTests : World
 
 	static TutorialScreen Tutorial()
 	{
-		return Script<TutorialScreen>("Tutorial", t =>
-		{
-			foreach (string name in new[] { "Acc", "Brake", "Front", "Back", "Black", "StoryBg", "Text1", "Text2", "Text3", "Text4", "AccBtn", "BrakeBtn", "FrontBtn", "BackBtn" })
-				typeof(TutorialScreen).GetField(name).SetValue(t, new GameObject(name));
-		});
+		UiLevel1();
+		return GameObject.Find("TutorialScreen").GetComponent<TutorialScreen>();
 	}
 
 	[Fact]
@@ -249,9 +232,11 @@ public class UiFlowTests : World
 	public void PurchasesUnlockOnlyWhatThePlatformReportsPaid()
 	{
 		Configs();
-		Obj("InApps", typeof(AndroidInApps));
-		ButtonActions buttons = Obj("Buttons", typeof(ButtonActions)).GetComponent<ButtonActions>();
-		Host.Frame();
+		UiFlow();
+		Loading.LevelName = "Store";
+		Host.Load("Loading");
+		Host.Run(1.3f);
+		ButtonActions buttons = GameObject.Find("Buttons").GetComponent<ButtonActions>();
 		Press(buttons, "NoAds");
 		Press(buttons, "UnlockLevels");
 		Assert.Equal(3, Host.Logs.Count(l => l == "queryInventorySucceededEvent. total purchases: 0, total skus: 2"));

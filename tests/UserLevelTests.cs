@@ -68,8 +68,11 @@ public class UserLevelTests : MenuWorld
 
 		MironoJsonListParser.getAllUserLevelData();
 		Host.Run(0.1f);
-		Assert.Equal(300, levels.Count);
-		Assert.Equal("LVL1", levels[150].levelname);
+		Assert.Equal(150, levels.Count);
+		Host.Reset();
+		Obj("Parser", typeof(MironoJsonListParser));
+		Host.Run(0.1f);
+		Assert.Equal(150, MironoJsonListParser.AllUserLevelsList.Count);
 	}
 
 	[Fact]
@@ -226,10 +229,7 @@ public class UserLevelTests : MenuWorld
 		LevelsServer server = new LevelsServer(new[] { new LevelsServer.Level { uname = "other", levelname = "OTHER", leveldata = "{\"skyboxnumber\":4,\"lvldistance\":3,\"objs\":[]}" } }).Start(0);
 		Proxy(server.Port);
 		Configs();
-		Host.Scene("Loading", () => Obj("Loading", typeof(Loading)));
-		Host.Scene("LevelEditor", () => Obj("Parser", typeof(LevelParser)));
-		Host.Prefab("Ramp", new GameObject("Ramp"));
-		Host.Prefab("Curve90", new GameObject("Curve90"));
+		Scenes.Bike();
 		LevelParser parser = Obj("Parser", typeof(LevelParser)).GetComponent<LevelParser>();
 		GameObject ramp = new GameObject("Ramp"), curve = new GameObject("Curve90");
 		ramp.transform.position = new Vector3(1.5f, -2, 0);

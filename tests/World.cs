@@ -1,3 +1,5 @@
+// The scenes, and the helpers that build their objects, are the example's (example/Scenes.cs).
+global using static Scenes;
 using System;
 using System.IO;
 using System.Linq;
@@ -72,29 +74,8 @@ public abstract class World
 
 	protected static void Proxy(int port) { Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port); }
 
-	/// <summary>An object with the components, in the scene.</summary>
-	protected static GameObject Obj(string name, params Type[] components)
-	{
-		GameObject go = new GameObject(name);
-		foreach (Type t in components) go.AddComponent(t);
-		return go;
-	}
-
 	/// <summary>A script whose fields are set before its Awake, as a scene sets them.</summary>
 	protected static T Script<T>(string name, Action<T> set = null) where T : MonoBehaviour { return Host.Script(name, set); }
-
-	/// <summary>A 40 by 24 pixel GUITexture centred at (x, y), fractions of the screen.</summary>
-	protected static GUITexture Gui(string name, float x, float y, Transform parent = null)
-	{
-		GameObject go = Obj(name, typeof(GUITexture));
-		go.transform.position = new Vector3(x, y, 0);
-		go.transform.localScale = Vector3.zero;
-		go.guiTexture.pixelInset = new Rect(-20, -12, 40, 24);
-		if (parent != null) go.transform.parent = parent;
-		return go.guiTexture;
-	}
-
-	protected static GUIText Label(string name) { return Obj(name, typeof(GUIText)).guiText; }
 
 	/// <summary>GameConfigs as the boot scene leaves it: kept, and its own start over.</summary>
 	protected static GameConfigs Configs()

@@ -7,10 +7,10 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text.Json;
-using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 
 public class LevelsServer
@@ -91,6 +91,6 @@ public class LevelsServer
 		string seed = args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "levels.json");
 		LevelsServer server = new LevelsServer(ReadSeed(seed)).Start(args.Length > 0 ? int.Parse(args[0]) : 0);
 		Console.WriteLine("Levels server on http://127.0.0.1:" + server.Port + " (set http_proxy=http://127.0.0.1:" + server.Port + ")");
-		Task.Delay(-1).Wait();
+		server.app.WaitForShutdown();
 	}
 }

@@ -35,7 +35,11 @@ namespace Prime31
 			GoogleIABManager.queryInventorySucceeded(new List<GooglePurchase>(), skus.Select(s => new GoogleSkuInfo { productId = s }).ToList());
 		}
 
-		public static void purchaseProduct(string sku) { GoogleIABManager.purchaseFailed("Billing is unavailable: " + sku, 3); }
+		public static void purchaseProduct(string sku)
+		{
+			Debug.Log("GoogleIAB: the purchase of " + sku + " is refused, billing is unavailable");
+			GoogleIABManager.purchaseFailed("Billing is unavailable: " + sku, 3);
+		}
 	}
 
 	/// <summary>The events of the billing plugin and the entry points that the platform calls.</summary>

@@ -89,7 +89,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>The names of the active objects of the scene.</summary>
-		public static string[] Active() { return objects.Where(o => o.activeInHierarchy).Select(o => o.name).ToArray(); }
+		public static string[] Active() { return Shown().Select(o => o.name).ToArray(); }
+
+		/// <summary>The active objects of the scene.</summary>
+		public static GameObject[] Shown() { return objects.Where(o => o.activeInHierarchy).ToArray(); }
 
 		public static void Run(float seconds)
 		{
