@@ -156,7 +156,7 @@ public static class Scenes
 	static readonly string[] PauseButtons = { "Pausehome", "Pausereplay", "Pausecontinue", "Pausemoregames", "Pausesound", "Pausebg", "Pausebox" };
 
 	/// <summary>What Editortarget finds in a level: the start point, the pause set-up, the controls, the end buttons and the main camera.</summary>
-	static GameObject Playing(Vector3 cameraAt)
+	static void Playing(Vector3 cameraAt)
 	{
 		Gui("Playerpos", .1f, .1f);
 		Transform pause = new GameObject("Pausesetup").transform;
@@ -167,20 +167,19 @@ public static class Scenes
 		GameObject camera = Obj("Camera", typeof(Camera), typeof(AudioSource));
 		camera.tag = "MainCamera";
 		camera.transform.position = cameraAt;
-		Obj("Parser", typeof(LevelParser));
 		Host.Script<Editortarget>("Editortarget", e => { e.Pausesetup = pause; e.Targettime = 60; e.Score = 2000; });
-		return camera;
 	}
 
 	public static void BikeLevel() { Playing(Vector3.zero); }
 
 	static readonly string[] Pieces = "BoxBiglThin BoxSmallThin Curve90 One4CircleSmall One4Circle Ramp InsideCurve SmallCone HalfCircle BoxAngle BoxSmallThick BoxBiglThick HalfRamp BigCone CurveConeSmall CurveConeLong CircleRotater circle Booster bomb".Split(' ');
 
-	/// <summary>The level editor: a level with the piece bar, the pieces' prefabs and the camera 12 units back.</summary>
+	/// <summary>The level editor: a level with LevelParser, the piece bar, the pieces' prefabs and the camera 12 units back.</summary>
 	public static void LevelEditor()
 	{
 		foreach (string piece in Pieces) Host.Prefab(piece, new GameObject(piece));
 		Playing(new Vector3(0, 0, -12));
+		Obj("Parser", typeof(LevelParser));
 		new GameObject("Soundmanager");
 		new GameObject("RTControllers");
 		Gui("control", .9f, .5f, new GameObject("Playarecontrols").transform);

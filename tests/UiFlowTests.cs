@@ -157,7 +157,7 @@ public class UiFlowTests : World
 		Configs();
 		PlayerPrefs.SetInt("isFirstTimeLaunch", 2);
 		AdMobAndroid.requestInterstital("id");
-		Script<T>("Screen", s =>
+		Host.Script<T>("Screen", s =>
 		{
 			foreach (string name in new[] { first, "RetryBtn", "HomeBtn" }) typeof(T).GetField(name).SetValue(s, new GameObject(name));
 		});

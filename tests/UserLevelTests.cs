@@ -13,6 +13,16 @@ public class UserLevelTests : MenuWorld
 		Host.Run(2.1f);
 	}
 
+	/// <summary>The create page's theme page, opened from the user-levels popup; Loading stays empty.</summary>
+	static void OpenThemePage()
+	{
+		Host.Scene("Loading", () => { });
+		OpenUserLevels();
+		Host.ClickOn("create");
+		Host.ClickOn("createlvlbtn");
+		Host.Run(1);
+	}
+
 	static Transform Holder(string name) { return GameObject.Find(name).transform; }
 
 	[Fact]
@@ -72,7 +82,7 @@ public class UserLevelTests : MenuWorld
 		Host.Reset();
 		Obj("Parser", typeof(MironoJsonListParser));
 		Host.Run(0.1f);
-		Assert.Equal(150, MironoJsonListParser.AllUserLevelsList.Count);
+		Assert.Equal(150, levels.Count);
 	}
 
 	[Fact]
@@ -117,11 +127,7 @@ public class UserLevelTests : MenuWorld
 	[Fact]
 	public void CreatingALevelTakesThemeLengthAndNameThenOffersTheTutorial()
 	{
-		Host.Scene("Loading", () => { });
-		OpenUserLevels();
-		Host.ClickOn("create");
-		Host.ClickOn("createlvlbtn");
-		Host.Run(1);
+		OpenThemePage();
 		Assert.True(Menu_Vallavex.Inselectthemeactive);
 		Assert.Equal(.3f, Y("SelectThemePage"), 4);
 		Host.ClickOn("iceTheme");
@@ -149,11 +155,7 @@ public class UserLevelTests : MenuWorld
 	[Fact]
 	public void CreatePagesGoBackAndNoOpensTheEditor()
 	{
-		Host.Scene("Loading", () => { });
-		OpenUserLevels();
-		Host.ClickOn("create");
-		Host.ClickOn("createlvlbtn");
-		Host.Run(1);
+		OpenThemePage();
 		Host.ClickOn("backSelTheme");
 		Host.Run(1);
 		Assert.False(Menu_Vallavex.Inselectthemeactive);

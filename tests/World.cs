@@ -74,9 +74,6 @@ public abstract class World
 
 	protected static void Proxy(int port) { Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port); }
 
-	/// <summary>A script whose fields are set before its Awake, as a scene sets them.</summary>
-	protected static T Script<T>(string name, Action<T> set = null) where T : MonoBehaviour { return Host.Script(name, set); }
-
 	/// <summary>GameConfigs as the boot scene leaves it: kept, and its own start over.</summary>
 	protected static GameConfigs Configs()
 	{
