@@ -10,8 +10,8 @@ public class Bikejump : MonoBehaviour {
 	}
 	
 	void Update () {
-		// For 3 s after a collision, the object last hit is pushed up every frame.
-		if(isjump)
+		// For 3 s after a collision, the object last hit is pushed up every frame, when it has a body.
+		if(isjump && obj.rigidbody)
 		{
 		obj.rigidbody.AddForce(Vector3.up*2000);
 		}

@@ -136,6 +136,7 @@ public class Editortarget : MonoBehaviour
 					Application.LoadLevel(Application.loadedLevelName);
 				}
 				ResetTimer();
+				CancelInvoke("Pause");
 				Time.timeScale=1;
 				if(!mute.mute1)
 					AudioListener.volume=1;
@@ -144,6 +145,7 @@ public class Editortarget : MonoBehaviour
 			if(GameObject.Find("Pausecontinue").guiTexture.GetScreenRect().Contains(pos))
 			{
 				ispaused=false;
+				CancelInvoke("Pause");
 				Time.timeScale=1;
 				GameObject.Find ("Controls").transform.position=new Vector3(0,0,0);
 				if(!mute.mute1)

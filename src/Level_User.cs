@@ -72,9 +72,8 @@ public class Level_User : MonoBehaviour {
 		print(Mathf.Abs(Editortarget.roundedRestSeconds/60)+"  aaaaaaaaaa >>  "+Mathf.Abs(Editortarget.roundedRestSeconds%60));
 
 		
-		// Bonus is 3000 when both the minute part and the second part are under the level's
-		// limits, checked separately: for distance 2, 1:45 qualifies but 0:55 does not, because 55
-		// is not under 50.
+		// Bonus is 3000 when the time is under the level's limit, 0:40, 1:50 or 3:54 by length:
+		// for distance 2, 1:45 and 0:55 qualify but 1:55 does not.
 		switch (Menu.lvldistance)
 		{
 		case 1:
@@ -90,7 +89,7 @@ public class Level_User : MonoBehaviour {
 
 			break;
 		case 2:
-			if(Mathf.Abs(Editortarget.roundedRestSeconds/60)<2 && Mathf.Abs(Editortarget.roundedRestSeconds%60)<50)
+			if(Mathf.Abs(Editortarget.roundedRestSeconds)<1*60+50)
 			{	GameObject.Find ("Timebonus").guiText.text = "3000";
 				timebonus=3000;
 
@@ -101,9 +100,7 @@ public class Level_User : MonoBehaviour {
 
 			break;
 		case 3:
-			// For distance 3, 3:53 qualifies while 2:58 does not, since each part is compared on
-			// its own.
-			if(Mathf.Abs(Editortarget.roundedRestSeconds/60)<4 && Mathf.Abs(Editortarget.roundedRestSeconds%60)<54)
+			if(Mathf.Abs(Editortarget.roundedRestSeconds)<3*60+54)
 			{	GameObject.Find ("Timebonus").guiText.text = "3000";
 				timebonus=3000;
 

@@ -383,6 +383,7 @@ public class Menu : MonoBehaviour
                 packs = new string(packsArr);
                 PlayerPrefs.SetString(gameEnum.Packsunlocked, packs);
                 countpack = Upgradenumber;
+                countbike = countpack;
                 GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Changepacktexture();
                 print("In Pack");
             }

@@ -105,7 +105,7 @@ public class Menu_Vallavex : MonoBehaviour {
 			
 		}
 
-		iTween.FadeTo(GameObject.Find("startblack").gameObject, iTween.Hash("alpha", 0, "time", 1.2f, "delay", 0.1f, "easytype", "easeInExpo"));
+		iTween.FadeTo(GameObject.Find("startblack").gameObject, iTween.Hash("alpha", 0, "time", 1.2f, "delay", 0.1f, "easetype", "easeInExpo"));
 
 
 		// Font size follows screen width, e.g. 1280 px / 60 gives 21.
@@ -260,7 +260,7 @@ public class Menu_Vallavex : MonoBehaviour {
 		morecoinposs = -10;
 
 		InMenuActive = false;
-		iTween.MoveTo(GameObject.Find("MenuPage").gameObject, iTween.Hash("y", -10, "time", 0.8f, "delay", 0.05, "easytype", "easeInExpo"));
+		iTween.MoveTo(GameObject.Find("MenuPage").gameObject, iTween.Hash("y", -10, "time", 0.8f, "delay", 0.05, "easetype", "easeInExpo"));
 	}
 	#endregion
 
@@ -323,8 +323,8 @@ public class Menu_Vallavex : MonoBehaviour {
 	{
 		morecoinposs = Screen.width;
 		iTween.ScaleTo(GameObject.Find("DialyChallengepopup").gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.4f, "delay",0.01, "easetype", "easeInBack"));
-		iTween.MoveTo(GameObject.Find("DialychallengePlaylvlBtn").gameObject, iTween.Hash("y", -0.3083245f, "time", 0.8f, "delay", 0.01, "easytype", "easeinExpo"));
-		iTween.MoveTo(GameObject.Find("dailypopupclose").gameObject, iTween.Hash("y", -0.2450356f, "time", 0.8f, "delay", 0.01, "easytype", "easeInExpo"));
+		iTween.MoveTo(GameObject.Find("DialychallengePlaylvlBtn").gameObject, iTween.Hash("y", -0.3083245f, "time", 0.8f, "delay", 0.01, "easetype", "easeinExpo"));
+		iTween.MoveTo(GameObject.Find("dailypopupclose").gameObject, iTween.Hash("y", -0.2450356f, "time", 0.8f, "delay", 0.01, "easetype", "easeInExpo"));
 	}
 	public static void SelectthemeUp()
 	{
@@ -334,7 +334,7 @@ public class Menu_Vallavex : MonoBehaviour {
 	public static void SelectthemeDown()
 	{
 		Inselectthemeactive = false;
-		iTween.MoveTo(GameObject.Find("SelectThemePage").gameObject, iTween.Hash("y", -1.4f, "time", 0.8f, "delay", 0.05, "easytype", "easeInExpo"));
+		iTween.MoveTo(GameObject.Find("SelectThemePage").gameObject, iTween.Hash("y", -1.4f, "time", 0.8f, "delay", 0.05, "easetype", "easeInExpo"));
 	}
 
 	/// <summary>
@@ -412,12 +412,12 @@ public class Menu_Vallavex : MonoBehaviour {
 		int dailyDay = PlayerPrefs.GetInt("dailyDay");
 		
 		print("dailyTimePRef"+dailyTime+"dailyTime"+DateTime.Now.Hour);
-		print("dailyDayPRef"+dailyDay+"dailyDay"+DateTime.Now.Day);
+		print("dailyDayPRef"+dailyDay+"dailyDay"+(DateTime.Today - DateTime.MinValue).Days);
 
 
-		// Unlocks when the calendar day has changed and the clock has reached the stored hour.
-		// Fresh keys hold day 0 and hour 0, so a first run always unlocks.
-		if(DateTime.Now.Day != dailyDay && DateTime.Now.Hour >= dailyTime)
+		// Unlocks when the day, counted from year 1, has changed and the clock has reached the
+		// stored hour. Fresh keys hold day 0 and hour 0, so a first run always unlocks.
+		if((DateTime.Today - DateTime.MinValue).Days != dailyDay && DateTime.Now.Hour >= dailyTime)
 		{
 			canPlayChallenge = true;
 			print("You Can play it");
@@ -425,9 +425,8 @@ public class Menu_Vallavex : MonoBehaviour {
 
 		}else
 		{
-			// A gap of more than one day also unlocks. This compares only day of month, so
-			// crossing into a new month makes the current day smaller than the stored one.
-			if(DateTime.Now.Day > dailyDay+1)
+			// A gap of more than one day also unlocks.
+			if((DateTime.Today - DateTime.MinValue).Days > dailyDay+1)
 			{
 				print("You Can play it day is more");
 				canPlayChallenge = true;
@@ -450,7 +449,7 @@ public class Menu_Vallavex : MonoBehaviour {
 	public void StoreTheTimings()
 	{
 		PlayerPrefs.SetInt("dailyTime", DateTime.Now.Hour);
-		PlayerPrefs.SetInt("dailyDay", DateTime.Now.Day);
+		PlayerPrefs.SetInt("dailyDay", (DateTime.Today - DateTime.MinValue).Days);
 		PlayerPrefs.SetInt("dailyMinute", DateTime.Now.Minute);
 	}
 	
@@ -483,9 +482,8 @@ public class Menu_Vallavex : MonoBehaviour {
 		}
 		
 		print("remainingTime"+remainingTime+" dailyTime"+dailyTime+" curretHour"+currentHour);
-		// Text is updated only when more than one hour remains; otherwise it keeps its previous
-		// value.
-		if(remainingTime > 1)
+		// Whole hours, so the last hour shows 0.
+		if(remainingTime >= 0)
 		{
 			dailyTimerText.text = "Wait "+remainingTime+" Hr's".ToString();
 		}
@@ -493,7 +491,7 @@ public class Menu_Vallavex : MonoBehaviour {
 		// Both differences can be negative and are not used to decide whether the challenge can be
 		// played.
 		remainingMinutes = PlayerPrefs.GetInt("dailyMinute") - DateTime.Now.Minute;
-		remainingDay = PlayerPrefs.GetInt("dailyDay") - DateTime.Now.Day;
+		remainingDay = PlayerPrefs.GetInt("dailyDay") - (DateTime.Today - DateTime.MinValue).Days;
 	}
 	
 

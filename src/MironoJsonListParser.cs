@@ -147,7 +147,7 @@ private int hundredCounter;
 
 	    binFormatter.Serialize(mStream, _saveMe);
 
-	    return System.Convert.ToBase64String(mStream.GetBuffer());
+	    return System.Convert.ToBase64String(mStream.ToArray());
   
 
 	}

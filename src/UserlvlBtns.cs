@@ -15,7 +15,7 @@ public class UserlvlBtns : MonoBehaviour {
 	void Start () {
 		// Group2 starts invisible so only the first row of tabs shows until the next arrow is
 		// pressed.
-		iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",0,"time",.5f,"delay",0.01,"easytype","easeInExpo"));
+		iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",0,"time",.5f,"delay",0.01,"easetype","easeInExpo"));
 	}
 	
 	// Update is called once per frame
@@ -63,9 +63,9 @@ public class UserlvlBtns : MonoBehaviour {
 			{
 				// Slides Group1 off-screen and Group2 into the spot Group1 held, then fades Group2
 				// in.
-				iTween.MoveTo(GameObject.Find("Group1").gameObject,iTween.Hash("x",-1f,"time",0.8f,"delay",0.05,"easytype","easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group1").gameObject,iTween.Hash("x",-1f,"time",0.8f,"delay",0.05,"easetype","easeInExpo"));
 				iTween.MoveTo(GameObject.Find("Group2").gameObject,iTween.Hash("x",0.1282493f,"time",0.8f,"delay",0.05,"easytype","easeOutExpo"));
-				iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",1,"time",.5f,"delay",0.05,"easytype","easeInExpo"));
+				iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",1,"time",.5f,"delay",0.05,"easetype","easeInExpo"));
 			}
 
 
@@ -73,9 +73,9 @@ public class UserlvlBtns : MonoBehaviour {
 			{
 				// Reverses the next-arrow slide: Group2 leaves to the right and fades, Group1
 				// returns.
-				iTween.MoveTo(GameObject.Find("Group2").gameObject,iTween.Hash("x",1.19058f,"time",0.8f,"delay",0.05,"easytype","easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group2").gameObject,iTween.Hash("x",1.19058f,"time",0.8f,"delay",0.05,"easetype","easeInExpo"));
 				iTween.MoveTo(GameObject.Find("Group1").gameObject,iTween.Hash("x",0.1282493f,"time",0.8f,"delay",0.05,"easytype","easeOutExpo"));
-				iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",0,"time",.5f,"delay",0.1,"easytype","easeInExpo"));
+				iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",0,"time",.5f,"delay",0.1,"easetype","easeInExpo"));
 			}
 
 			// vertical buttons
@@ -176,6 +176,7 @@ public class UserlvlBtns : MonoBehaviour {
 			// The lock is set on every click inside the popup, hit or miss, so tab buttons stay
 			// dead for two seconds after any click.
 			_boolean=true;
+			CancelInvoke("_booleanFalse");
 			Invoke("_booleanFalse",2);
 		}
 	}

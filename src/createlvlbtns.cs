@@ -8,6 +8,10 @@ public class createlvlbtns : MonoBehaviour {
 	/// Negative x keeps the name field off-screen until the theme screen opens.
 	/// </summary>
 	public static float nametextposs=(Screen.width/-2.6f);
+	/// <summary>
+	/// The yes and no popup is shown once a name is entered; its buttons count only then.
+	/// </summary>
+	bool Inpopupactive;
 
 
 	// Use this for initialization
@@ -89,7 +93,7 @@ public class createlvlbtns : MonoBehaviour {
 		}
 		
 		//Pop up no pressed 
-		if (GameObject.Find("nobtn").guiTexture.GetScreenRect().Contains(pos) && Menu_Vallavex.Inselectthemeactive==false){
+		if (GameObject.Find("nobtn").guiTexture.GetScreenRect().Contains(pos) && Inpopupactive){
 			Loading.LevelName = "LevelEditor"; 
 			Application.LoadLevel ("Loading");
 
@@ -97,7 +101,7 @@ public class createlvlbtns : MonoBehaviour {
 		
 		//Pop up yes pressed
 		
-		if (GameObject.Find("yesbtn").guiTexture.GetScreenRect().Contains(pos) && Menu_Vallavex.Inselectthemeactive==false){
+		if (GameObject.Find("yesbtn").guiTexture.GetScreenRect().Contains(pos) && Inpopupactive){
 			Loading.LevelName = "TutorialScene"; 
 			Application.LoadLevel ("Loading");
 		}
@@ -159,6 +163,7 @@ public class createlvlbtns : MonoBehaviour {
 			PlayerPrefs.SetString("myuname",playerNametext);
 			// Closing the theme screen turns off its buttons and turns on yes and no.
 			Menu_Vallavex.Inselectthemeactive=false;
+			Inpopupactive=true;
 			iTween.FadeTo(GameObject.Find ("blackbg").gameObject,iTween.Hash("alpha",0.3f,"time",0.8f,"delay",0.05,"easetype","easeOutExpo"));
 			iTween.FadeTo(GameObject.Find ("tutorialpopup").gameObject,iTween.Hash("alpha",.5f,"time",0.8f,"delay",0.05,"easetype","easeOutExpo"));
 			iTween.FadeTo(GameObject.Find ("nobtn").gameObject,iTween.Hash("alpha",.5f,"time",0.8f,"delay",0.05,"easetype","easeOutExpo"));

@@ -40,9 +40,9 @@ public class snapper : MonoBehaviour {
 		{
 			print("Iam alive..."+iammoving.name+ " ");
 
-			// All four rays start from ch1's position.
+			// Left, top and down start from ch1's position, right from ch2's.
 			myrayLeft = new Ray(ch1.transform.position, Vector3.left);
-		 	myrayRight=new Ray(ch1.transform.position, Vector3.right);
+		 	myrayRight=new Ray(ch2.transform.position, Vector3.right);
 			myrayTop=new Ray(ch1.transform.position,Vector3.up);
 			myrayDown=new Ray(ch1.transform.position,Vector3.down);
 			

@@ -20,9 +20,8 @@ public class tweenTexture : MonoBehaviour {
 		actualPos = transform.position.y;
 		print (" actualPoas "+actualPos);
 		// Starts an endless blink: tweenagain and tweenagain2 call each other on completion,
-		// fading in 0.2 s steps. Find returns the first active object with this name, which may be
-		// another object if names repeat.
-		iTween.FadeTo(GameObject.Find(transform.name), iTween.Hash("alpha",0,"time",0.2,"delay", .1, "easetype", "easeOutExpo", "OnComplete","tweenagain"));
+		// fading in 0.2 s steps.
+		iTween.FadeTo(gameObject, iTween.Hash("alpha",0,"time",0.2,"delay", .1, "easetype", "easeOutExpo", "OnComplete","tweenagain"));
 		
 	}
 	
@@ -33,13 +32,13 @@ public class tweenTexture : MonoBehaviour {
 	
 	void tweenagain()
 	{
-		iTween.FadeTo(GameObject.Find(transform.name), iTween.Hash("alpha",1,"time",0.2f,"delay", .1f, "easetype", "easeOutExpo", "OnComplete","tweenagain2"));
+		iTween.FadeTo(gameObject, iTween.Hash("alpha",1,"time",0.2f,"delay", .1f, "easetype", "easeOutExpo", "OnComplete","tweenagain2"));
 		
 	}
 	
 	void tweenagain2()
 	{
-		iTween.FadeTo(GameObject.Find(transform.name), iTween.Hash("alpha",0,"time",0.2f,"delay", 0, "easetype", "easeOutExpo", "OnComplete","tweenagain"));		
+		iTween.FadeTo(gameObject, iTween.Hash("alpha",0,"time",0.2f,"delay", 0, "easetype", "easeOutExpo", "OnComplete","tweenagain"));		
 	}
 	
 }

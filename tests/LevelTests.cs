@@ -212,11 +212,11 @@ public class LevelTests : World
 		}
 	}
 
-	static void UserLevelEnd(int seconds)
+	static void UserLevelEnd(int seconds, int distance = 2)
 	{
 		Editortarget.roundedRestSeconds = seconds;
 		Editortarget.Scoretoassign = 1500;
-		Menu.lvldistance = 2;
+		Menu.lvldistance = distance;
 		Motorcycle_Controller.score = 4;
 		Host.Scene("UserEnd", () =>
 		{
@@ -243,9 +243,17 @@ public class LevelTests : World
 
 		Host.Reset();
 		PlayerPrefs.SetInt(gameEnum.Earnedcash, 2370);
-		UserLevelEnd(55);
+		UserLevelEnd(115);
 		Assert.Equal(new[] { "1000", "2540" }, new[] { "Timebonus", "Totallevelscore" }.Select(n => GameObject.Find(n).guiText.text));
 		Assert.Equal(2370 + 1270, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+
+		// The whole time counts: 0:55 is under 1:50, and 2:58 under 3:54.
+		foreach (int[] run in new[] { new[] { 55, 2 }, new[] { 178, 3 } })
+		{
+			Host.Reset();
+			UserLevelEnd(run[0], run[1]);
+			Assert.Equal("3000", GameObject.Find("Timebonus").guiText.text);
+		}
 	}
 
 	[Fact]

@@ -86,6 +86,19 @@ public class MenuTests : MenuWorld
 		SettledMenu();
 		Assert.False(Menu_Vallavex.canPlayChallenge);
 		Assert.Equal("Wait 23 Hr's", GameObject.Find("DailyChallangeTimer").guiText.text);
+
+		// Played a month ago, on the same day of the month, at an hour still to come today: open.
+		PlayerPrefs.SetInt("dailyDay", (DateTime.Today.AddMonths(-1) - DateTime.MinValue).Days);
+		PlayerPrefs.SetInt("dailyTime", DateTime.Now.Hour + 1);
+		Host.Reset();
+		SettledMenu();
+		Assert.True(Menu_Vallavex.canPlayChallenge);
+		// Played yesterday at that hour: under an hour left.
+		PlayerPrefs.SetInt("dailyDay", (DateTime.Today.AddDays(-1) - DateTime.MinValue).Days);
+		Host.Reset();
+		SettledMenu();
+		Assert.False(Menu_Vallavex.canPlayChallenge);
+		Assert.Equal("Wait 0 Hr's", GameObject.Find("DailyChallangeTimer").guiText.text);
 	}
 
 	[Fact]
@@ -150,7 +163,7 @@ public class MenuTests : MenuWorld
 		Host.ClickOn("DialychallengePlaylvlBtn");
 		Host.Frame();
 		Assert.True(Menu.Isdialymode);
-		Assert.Equal(DateTime.Now.Day, PlayerPrefs.GetInt("dailyDay"));
+		Assert.Equal((DateTime.Today - DateTime.MinValue).Days, PlayerPrefs.GetInt("dailyDay"));
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("LevelEditor", Loading.LevelName);
 		Assert.True(MainView.nowinTestMode);

@@ -21,6 +21,9 @@ public class SceneBehaviourTests : World
 		Assert.Equal(0, bike.rigidbody.velocity.y);
 		Host.Key(KeyCode.RightControl);
 		Assert.Equal(200, bike.rigidbody.velocity.y, 3);
+		bike.SendMessage("OnCollisionEnter", new Collision(Obj("ground")));
+		Host.Run(1);
+		Assert.Empty(Host.Errors);
 	}
 
 	static enablerigids Blast()

@@ -155,6 +155,7 @@ public class UserLevelTests : MenuWorld
 	[Fact]
 	public void CreatePagesGoBackAndNoOpensTheEditor()
 	{
+		PlayerPrefs.SetString("myuname", "Ann");
 		OpenThemePage();
 		Host.ClickOn("backSelTheme");
 		Host.Run(1);
@@ -165,6 +166,16 @@ public class UserLevelTests : MenuWorld
 		Host.Run(1);
 		Assert.True(Menu_Vallavex.InUserlvlActive);
 		Assert.Equal(-1.08f, Y("CreatePage1"), 4);
+		// Yes and no count only once the popup is up.
+		Host.ClickOn("nobtn");
+		Host.ClickOn("yesbtn");
+		Assert.Equal(string.Empty, Loading.LevelName);
+		Host.ClickOn("create");
+		Host.ClickOn("createlvlbtn");
+		Host.Run(1);
+		Host.ClickOn("iceTheme");
+		Host.ClickOn("250Mts");
+		Host.ClickOn("enterNameSrart");
 		Host.ClickOn("nobtn");
 		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Equal("LevelEditor", Loading.LevelName);
