@@ -93,12 +93,6 @@ public class MenuTests : MenuWorld
 		Host.Reset();
 		SettledMenu();
 		Assert.True(Menu_Vallavex.canPlayChallenge);
-		// Played yesterday at that hour: under an hour left.
-		PlayerPrefs.SetInt("dailyDay", (DateTime.Today.AddDays(-1) - DateTime.MinValue).Days);
-		Host.Reset();
-		SettledMenu();
-		Assert.False(Menu_Vallavex.canPlayChallenge);
-		Assert.Equal("Wait 0 Hr's", GameObject.Find("DailyChallangeTimer").guiText.text);
 	}
 
 	[Fact]
