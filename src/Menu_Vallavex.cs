@@ -391,6 +391,14 @@ public class Menu_Vallavex : MonoBehaviour {
 		zfun();
 	}
 	
+	/// <summary>
+	/// Today counted in days from year 1, so a gap is measured across months and years.
+	/// </summary>
+	static int dayNumber()
+	{
+		return (DateTime.Today - DateTime.MinValue).Days;
+	}
+
 	public void validateDailyChallange()
 	{
 		
@@ -412,12 +420,12 @@ public class Menu_Vallavex : MonoBehaviour {
 		int dailyDay = PlayerPrefs.GetInt("dailyDay");
 		
 		print("dailyTimePRef"+dailyTime+"dailyTime"+DateTime.Now.Hour);
-		print("dailyDayPRef"+dailyDay+"dailyDay"+(DateTime.Today - DateTime.MinValue).Days);
+		print("dailyDayPRef"+dailyDay+"dailyDay"+dayNumber());
 
 
-		// Unlocks when the day, counted from year 1, has changed and the clock has reached the
+		// Unlocks when the day number has changed and the clock has reached the
 		// stored hour. Fresh keys hold day 0 and hour 0, so a first run always unlocks.
-		if((DateTime.Today - DateTime.MinValue).Days != dailyDay && DateTime.Now.Hour >= dailyTime)
+		if(dayNumber() != dailyDay && DateTime.Now.Hour >= dailyTime)
 		{
 			canPlayChallenge = true;
 			print("You Can play it");
@@ -426,7 +434,7 @@ public class Menu_Vallavex : MonoBehaviour {
 		}else
 		{
 			// A gap of more than one day also unlocks.
-			if((DateTime.Today - DateTime.MinValue).Days > dailyDay+1)
+			if(dayNumber() > dailyDay+1)
 			{
 				print("You Can play it day is more");
 				canPlayChallenge = true;
@@ -449,7 +457,7 @@ public class Menu_Vallavex : MonoBehaviour {
 	public void StoreTheTimings()
 	{
 		PlayerPrefs.SetInt("dailyTime", DateTime.Now.Hour);
-		PlayerPrefs.SetInt("dailyDay", (DateTime.Today - DateTime.MinValue).Days);
+		PlayerPrefs.SetInt("dailyDay", dayNumber());
 		PlayerPrefs.SetInt("dailyMinute", DateTime.Now.Minute);
 	}
 	
@@ -491,7 +499,7 @@ public class Menu_Vallavex : MonoBehaviour {
 		// Both differences can be negative and are not used to decide whether the challenge can be
 		// played.
 		remainingMinutes = PlayerPrefs.GetInt("dailyMinute") - DateTime.Now.Minute;
-		remainingDay = PlayerPrefs.GetInt("dailyDay") - (DateTime.Today - DateTime.MinValue).Days;
+		remainingDay = PlayerPrefs.GetInt("dailyDay") - dayNumber();
 	}
 	
 
