@@ -82,8 +82,8 @@ public class Editortarget : MonoBehaviour
 		
 		void Changeclip()
 		{
-			((AudioSource)GameObject.FindWithTag("MainCamera").GetComponent<AudioSource>()).enabled = false;
-			((AudioSource)this.audio).enabled = true;
+			GameObject.FindWithTag("MainCamera").GetComponent<AudioSource>().enabled = false;
+			this.audio.enabled = true;
 			this.audio.Play();
 		}
 		

@@ -249,16 +249,16 @@ public class Level_User : MonoBehaviour {
 					.ToString (), btnstyle);
 			
 		}else {
-			GUI.DrawTexture(DailychallengeGui.rect, GameObject.Find("Bonus").guiTexture.texture as Texture2D, 
+			GUI.DrawTexture(DailychallengeGui.rect, GameObject.Find("Bonus").guiTexture.texture, 
 			                ScaleMode.StretchToFill);
 
-			GUI.DrawTexture(TimeGui.rect, GameObject.Find("Time").guiTexture.texture as Texture2D, 
+			GUI.DrawTexture(TimeGui.rect, GameObject.Find("Time").guiTexture.texture, 
 			                ScaleMode.StretchToFill);
 			
 			// Daily mode shows the remaining time as minutes : seconds, e.g. 125 seconds shows "2
 			// : 5" without zero padding.
 			GUI.Label(TotalscoreGui.rect,
-			     (Mathf.Abs(Editortarget.roundedRestSeconds/60)+" : "+Mathf.Abs(Editortarget.roundedRestSeconds%60)).ToString()
+			     Mathf.Abs(Editortarget.roundedRestSeconds/60)+" : "+Mathf.Abs(Editortarget.roundedRestSeconds%60)
 			     , btnstyle);
 		}
 

@@ -106,7 +106,7 @@ public class Menu : MonoBehaviour
         Cost.text = string.Empty;
         Earnedcash.text = PlayerPrefs.GetInt(gameEnum.Earnedcash).ToString();
         Buy = GameObject.Find("Buy").guiTexture;
-        (Buy as GUITexture).texture =
+        Buy.texture =
             Resources.Load("Available") as Texture2D;
         // Above 14 the stored value is ignored and Levelnumber stays 1; up to 14 the last unlocked
         // level becomes the default selection.
@@ -186,7 +186,7 @@ public class Menu : MonoBehaviour
                 {
                     countbike = i + 1;
                     Cost.text = string.Empty;
-                    (Buy as GUITexture).texture =
+                    Buy.texture =
                         Resources.Load("Available") as Texture2D;
                 }
                 else
@@ -194,7 +194,7 @@ public class Menu : MonoBehaviour
                     // Remembered so that a later tap on Buy knows which locked item to purchase.
                     checkstatusnumber = i + 1;
                     Cost.text = bikecost[i + 1].ToString();
-                    (Buy as GUITexture).texture =
+                    Buy.texture =
                         Resources.Load("Buy") as Texture2D;
                 }
             }
@@ -212,14 +212,14 @@ public class Menu : MonoBehaviour
                 {
                     counthelmet = i + 1;
                     Cost.text = string.Empty;
-                    (Buy as GUITexture).texture =
+                    Buy.texture =
                         Resources.Load("Available") as Texture2D;
                 }
                 else
                 {
                     checkstatusnumber = i + 1;
                     Cost.text = helmetcost[i + 1].ToString();
-                    (Buy as GUITexture).texture =
+                    Buy.texture =
                         Resources.Load("Buy") as Texture2D;
                 }
             }
@@ -235,14 +235,14 @@ public class Menu : MonoBehaviour
                 {
                     countjersey = i + 1;
                     Cost.text = string.Empty;
-                    (Buy as GUITexture).texture =
+                    Buy.texture =
                         Resources.Load("Available") as Texture2D;
                 }
                 else
                 {
                     checkstatusnumber = i + 1;
                     Cost.text = jacketcost[i + 1].ToString();
-                    (Buy as GUITexture).texture =
+                    Buy.texture =
                         Resources.Load("Buy") as Texture2D;
                 }
             }
@@ -271,14 +271,14 @@ public class Menu : MonoBehaviour
                     countpack = i + 1;
                     countbike = countpack;
                     Cost.text = string.Empty;
-                    (Buy as GUITexture).texture =
+                    Buy.texture =
                         Resources.Load("Available") as Texture2D;
                 }
                 else
                 {
                     checkstatusnumber = i + 1;
                     Cost.text = packcost[i + 1].ToString();
-                    (Buy as GUITexture).texture =
+                    Buy.texture =
                         Resources.Load("Buy") as Texture2D;
                 }
             }
@@ -294,14 +294,14 @@ public class Menu : MonoBehaviour
                 {
                     countpaint = i + 1;
                     Cost.text = string.Empty;
-                    (Buy as GUITexture).texture =
+                    Buy.texture =
                         Resources.Load("Available") as Texture2D;
                 }
                 else
                 {
                     checkstatusnumber = i + 1;
                     Cost.text = trousercost[i + 1].ToString();
-                    (Buy as GUITexture).texture =
+                    Buy.texture =
                         Resources.Load("Buy") as Texture2D;
                 }
             }
@@ -400,7 +400,7 @@ public class Menu : MonoBehaviour
                 print("In Trouser");
             }
             Cost.text = string.Empty;
-            (Buy as GUITexture).texture =
+            Buy.texture =
                 Resources.Load("Available") as Texture2D;
             // Refreshes the faded and opaque states so the new purchase shows at full alpha.
             Checklocks();
@@ -507,11 +507,11 @@ public class Menu : MonoBehaviour
 
         for (var i = 0; i < 9; i++)
         {
-            var bikes = PlayerPrefs.GetString(gameEnum.Bikesunlocked).ToString();
-            var helmets = PlayerPrefs.GetString(gameEnum.Helmetsunlocked).ToString();
-            var packs = PlayerPrefs.GetString(gameEnum.Packsunlocked).ToString();
-            var jerseys = PlayerPrefs.GetString(gameEnum.Jerseyunlocked).ToString();
-            var trousers = PlayerPrefs.GetString(gameEnum.Trouserunlocked).ToString();
+            var bikes = PlayerPrefs.GetString(gameEnum.Bikesunlocked);
+            var helmets = PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
+            var packs = PlayerPrefs.GetString(gameEnum.Packsunlocked);
+            var jerseys = PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
+            var trousers = PlayerPrefs.GetString(gameEnum.Trouserunlocked);
             var bike = bikes[i];
             var helmet = helmets[i];
             var pack = packs[i];

@@ -493,7 +493,7 @@ public class Menu_Vallavex : MonoBehaviour {
 		// Whole hours, so the last hour shows 0.
 		if(remainingTime >= 0)
 		{
-			dailyTimerText.text = "Wait "+remainingTime+" Hr's".ToString();
+			dailyTimerText.text = "Wait "+remainingTime+" Hr's";
 		}
 
 		// Both differences can be negative and are not used to decide whether the challenge can be

@@ -65,25 +65,25 @@ public class NewLvlComplete : MonoBehaviour
 		GUI.skin = this.GuiSkinStyle;
 		if (this.ShowCount >= 1)
 		{
-			GUI.Box(new Rect((float)Screen.width / 3.1f, (float)Screen.height / 3.2f, (float)Screen.width / 2.8f, (float)(Screen.height / 12)), string.Concat("                   ", Editortarget.Scoretoassign.ToString()));
+			GUI.Box(new Rect(Screen.width / 3.1f, Screen.height / 3.2f, Screen.width / 2.8f, Screen.height / 12), string.Concat("                   ", Editortarget.Scoretoassign.ToString()));
 		}
 		if (this.ShowCount >= 2)
 		{
-			GUI.Box(new Rect((float)Screen.width / 3.1f, (float)Screen.height / 2.45f, (float)Screen.width / 2.8f, (float)(Screen.height / 12)), string.Concat("Flip  Score                    ", (Motorcycle_Controller.score * 10).ToString()));
+			GUI.Box(new Rect(Screen.width / 3.1f, Screen.height / 2.45f, Screen.width / 2.8f, Screen.height / 12), string.Concat("Flip  Score                    ", (Motorcycle_Controller.score * 10).ToString()));
 		}
 		if (this.ShowCount >= 3)
 		{
-			GUI.Box(new Rect((float)Screen.width / 3.1f, (float)Screen.height / 1.98f, (float)Screen.width / 2.8f, (float)(Screen.height / 12)), string.Concat("Time  Bonus                   ", this.timebonus));
+			GUI.Box(new Rect(Screen.width / 3.1f, Screen.height / 1.98f, Screen.width / 2.8f, Screen.height / 12), string.Concat("Time  Bonus                   ", this.timebonus));
 		}
 		if (this.ShowCount >= 4)
 		{
 			GUI.skin = this.GuiSkinStyle2;
-			GUI.Box(new Rect((float)Screen.width / 3.1f, (float)Screen.height / 1.65f, (float)Screen.width / 2.8f, (float)(Screen.height / 12)), string.Concat("Total Score                  ", (float)Editortarget.Scoretoassign + (float)Motorcycle_Controller.score * 10f + this.timebonus));
+			GUI.Box(new Rect(Screen.width / 3.1f, Screen.height / 1.65f, Screen.width / 2.8f, Screen.height / 12), string.Concat("Total Score                  ", Editortarget.Scoretoassign + Motorcycle_Controller.score * 10f + this.timebonus));
 		}
 		if (this.ShowCount >= 5)
 		{
 			GUI.skin = this.GuiSkinStyle3;
-			GUI.Box(new Rect((float)Screen.width / 1.4f, (float)Screen.height / 11f, (float)Screen.width / 5f, (float)(Screen.height / 12)), string.Concat("$", PlayerPrefs.GetInt(gameEnum.Earnedcash)));
+			GUI.Box(new Rect(Screen.width / 1.4f, Screen.height / 11f, Screen.width / 5f, Screen.height / 12), string.Concat("$", PlayerPrefs.GetInt(gameEnum.Earnedcash)));
 		}
 	}
 
@@ -117,7 +117,7 @@ public class NewLvlComplete : MonoBehaviour
 		}
 		// Coins earned are half the total score. Example: 2000 target score + 50 flips × 10 + 3000
 		// bonus = 5500, which adds 2750 to the balance.
-		this.cashtoassign = (float)PlayerPrefs.GetInt(gameEnum.Earnedcash) + ((float)Editortarget.Scoretoassign + (float)Motorcycle_Controller.score * 10f + this.timebonus) / 2f;
+		this.cashtoassign = PlayerPrefs.GetInt(gameEnum.Earnedcash) + (Editortarget.Scoretoassign + Motorcycle_Controller.score * 10f + this.timebonus) / 2f;
 		PlayerPrefs.SetInt(gameEnum.Earnedcash, (int)this.cashtoassign);
 		// Unlocks one more level only when the player has not already passed this level, so
 		// replaying an old level unlocks nothing.
