@@ -47,12 +47,9 @@ public class Editortarget : MonoBehaviour
 			
 			foreach(Transform child in Pausesetup)
 			{
-				float nowWidth, nowHeight;
-				nowWidth = child.guiTexture.pixelInset.width;
-				nowHeight = child.guiTexture.pixelInset.height;
 				// buttoncalculations writes its results to static fields, so it must run before
 				// ydashval and zval are read for this child.
-				Guitexscale.buttoncalculations(nowWidth, nowHeight,1280f,720f); 
+				Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height,1280f,720f); 
 				// Width and height both derive from Screen.width, and the inset origin is zeroed
 				// so placement comes from the transform.
 				child.guiTexture.pixelInset = new Rect(0,0, Screen.width/Guitexscale.ydashval, Screen.width/Guitexscale.zval);
@@ -60,10 +57,7 @@ public class Editortarget : MonoBehaviour
 			
 			foreach(Transform child in GameObject.Find ("Controls").transform)
 			{
-				float nowWidth, nowHeight;
-				nowWidth = child.guiTexture.pixelInset.width;
-				nowHeight = child.guiTexture.pixelInset.height;
-				Guitexscale.buttoncalculations(nowWidth, nowHeight,1280f,720f); 
+				Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height,1280f,720f); 
 				child.guiTexture.pixelInset = new Rect(0,0, Screen.width/Guitexscale.ydashval, Screen.width/Guitexscale.zval);
 			}
 		}

@@ -458,8 +458,7 @@ if(touch.phase==TouchPhase.Moved)
 {
 // Top band is the area above Screen.height/1.3, about the upper 23% of the screen in Unity's
 // bottom-up touch coordinates.
-float temp=Screen.height/1.3f;
-if(touch.position.y>temp)
+if(touch.position.y>Screen.height/1.3f)
 {
 InventoryMoving=true;
 // Subtracting the delta makes content follow the finger: dragging left scrolls right. No clamp is

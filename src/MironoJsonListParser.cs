@@ -164,9 +164,7 @@ private int hundredCounter;
 	            MemoryStream mStream = new MemoryStream(System.Convert.FromBase64String(_data));
 
 	            // The result is null when the data holds an object that is not a T.
-	            T returnMe = binFormatter.Deserialize(mStream) as T;
-
-	            return returnMe;
+	            return binFormatter.Deserialize(mStream) as T;
 	        } catch (Exception _ex) {
 	            // Any decode or deserialization failure comes out as a plain Exception with only
 	            // the message.

@@ -11,13 +11,12 @@ public class UnityAdsExample : MonoBehaviour
 
 	private void Start()
 	{
-	
-string gameId = androidGameId;
+
 		// Initializes only once: skipped where ads are unsupported or already initialized, e.g.
 		// when this scene is loaded again.
 		if (Advertisement.isSupported && !Advertisement.isInitialized) 
 		{ 
-			Advertisement.Initialize(gameId, testMode); 
+			Advertisement.Initialize(androidGameId, testMode); 
 		} 
 			
 	}

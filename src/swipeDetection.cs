@@ -65,12 +65,10 @@ public class swipeDetection : MonoBehaviour {
 		}
 		else  if(transform.position.x>0)
 		{
-			float val1 =transform.position.x;
 			transform.position=new Vector3(0,transform.position.y,transform.position.z);
 		}
 		else if (transform.position.x<-20)
 		{
-			float val1 =transform.position.x;		
 			transform.position=new Vector3(-20,transform.position.y,transform.position.z);
 		}
 	}

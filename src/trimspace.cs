@@ -12,8 +12,7 @@ public class trimspace : MonoBehaviour {
 		chartrim[0]=' ';
         Str1= Str1.Replace(" ",string.Empty);
 		
-		string s =Str1;
-		print (string.Empty+s);
+		print (Str1);
 	}
 	
 	// Update is called once per frame
