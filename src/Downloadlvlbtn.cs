@@ -1,11 +1,11 @@
 using UnityEngine;
 
 public class Downloadlvlbtn : MonoBehaviour {
-	public static Downloadlvlbtn meee;
+	public static Downloadlvlbtn mee;
 	public GUIStyle username_style;
 	public static float lvlnametext;
 
 	void Awake () {
-		meee = this;
+		mee = this;
 	}
 }

@@ -5,12 +5,12 @@ using UnityEngine;
 /// in the tutorial, accepts only the expected pieces.
 /// </summary>
 public class Inventory : MonoBehaviour {
-Texture2D[] arr=new Texture2D[30];
+Texture2D[] pieceTextures=new Texture2D[30];
 string longString = "This is a long-ish string";
 int totalObjs;
 public GUIStyle[] gSty=new GUIStyle[30];
 public static Vector2 point;
-Ray raay;
+Ray ray;
 private GameObject scenario1;
 private GameObject scenario2;
 private Transform bikeBody;
@@ -26,7 +26,7 @@ public GUIStyle butStyle;
 public static bool IsTestingModeEnabled;
 private Rect[] textRects = new Rect[30];
 public GUIStyle bg;
-string Tempstr;
+string clickedButton;
 Rect rect;
 public static bool InventoryMoving;
 int bikePosX;
@@ -36,33 +36,33 @@ void Start () {
 
 // Slot order must match checkButtonsClick: button i creates the piece whose texture sits at index
 // i. Slots 20 to 29 stay null, so those buttons draw with no background.
-arr[0]=Resources.Load("Inventory/BoxBiglThin") as Texture2D;
-arr[1]=Resources.Load("Inventory/BoxSmallThin") as Texture2D;
-arr[2]=Resources.Load("Inventory/Curve90") as Texture2D;
-arr[3]=Resources.Load("Inventory/One4CircleSmall") as Texture2D;
-arr[4]=Resources.Load("Inventory/One4Circle") as Texture2D;
-arr[5]=Resources.Load("Inventory/Ramp") as Texture2D;
-arr[6]=Resources.Load("Inventory/InsideCurve") as Texture2D;
-arr[7]=Resources.Load("Inventory/SmallCone") as Texture2D;
-arr[8]=Resources.Load("Inventory/HalfCircle") as Texture2D;
-arr[9]=Resources.Load("Inventory/BoxAngle") as Texture2D;
-arr[10]=Resources.Load("Inventory/BoxSmallThick") as Texture2D;
-arr[11]=Resources.Load("Inventory/BoxBiglThick") as Texture2D;
-arr[12]=Resources.Load("Inventory/HalfRamp") as Texture2D;
-arr[13]=Resources.Load("Inventory/BigCone") as Texture2D;
-arr[14]=Resources.Load("Inventory/CurveConeSmall") as Texture2D;
-arr[15]=Resources.Load("Inventory/CurveConeLong") as Texture2D;
-arr[16]=Resources.Load("Inventory/CircleRotater") as Texture2D;
-arr[17]=Resources.Load("Inventory/circle") as Texture2D;
-arr[18]=Resources.Load("Inventory/rocket") as Texture2D;
-arr[19]=Resources.Load("Inventory/bomb") as Texture2D;
+pieceTextures[0]=Resources.Load("Inventory/BoxBiglThin") as Texture2D;
+pieceTextures[1]=Resources.Load("Inventory/BoxSmallThin") as Texture2D;
+pieceTextures[2]=Resources.Load("Inventory/Curve90") as Texture2D;
+pieceTextures[3]=Resources.Load("Inventory/One4CircleSmall") as Texture2D;
+pieceTextures[4]=Resources.Load("Inventory/One4Circle") as Texture2D;
+pieceTextures[5]=Resources.Load("Inventory/Ramp") as Texture2D;
+pieceTextures[6]=Resources.Load("Inventory/InsideCurve") as Texture2D;
+pieceTextures[7]=Resources.Load("Inventory/SmallCone") as Texture2D;
+pieceTextures[8]=Resources.Load("Inventory/HalfCircle") as Texture2D;
+pieceTextures[9]=Resources.Load("Inventory/BoxAngle") as Texture2D;
+pieceTextures[10]=Resources.Load("Inventory/BoxSmallThick") as Texture2D;
+pieceTextures[11]=Resources.Load("Inventory/BoxBiglThick") as Texture2D;
+pieceTextures[12]=Resources.Load("Inventory/HalfRamp") as Texture2D;
+pieceTextures[13]=Resources.Load("Inventory/BigCone") as Texture2D;
+pieceTextures[14]=Resources.Load("Inventory/CurveConeSmall") as Texture2D;
+pieceTextures[15]=Resources.Load("Inventory/CurveConeLong") as Texture2D;
+pieceTextures[16]=Resources.Load("Inventory/CircleRotater") as Texture2D;
+pieceTextures[17]=Resources.Load("Inventory/circle") as Texture2D;
+pieceTextures[18]=Resources.Load("Inventory/rocket") as Texture2D;
+pieceTextures[19]=Resources.Load("Inventory/bomb") as Texture2D;
 
 	conformationPage=GameObject.Find("conformationPage");
 
 // Runs over all 30 styles, so gSty must be assigned 30 entries in the inspector or this throws.
 for(int i=0;i<30;i++)
 {
-gSty[i].normal.background=arr[i];
+gSty[i].normal.background=pieceTextures[i];
 }
 scenario1=GameObject.Find("scenario");
 scenario2=GameObject.Find("scenario2");
@@ -75,10 +75,10 @@ scenario2=GameObject.Find("scenario2");
 void creatObject(string name)
 {//checksound
 GameObject.Find("Soundmanager").SendMessage("Checksound", 4);
-raay=Camera.main.ScreenPointToRay(Input.mousePosition);
+ray=Camera.main.ScreenPointToRay(Input.mousePosition);
 // Takes the point 12 units along the camera ray through the pointer; only its x and y are used,
 // and z is forced to 0 on placement.
-point=raay.origin+raay.direction*12;
+point=ray.origin+ray.direction*12;
 print("Obj to create :: "+name);
 
 GameObject tempController=GameObject.Find("RTControllers");
@@ -408,8 +408,8 @@ for(int LoopCount=0;LoopCount<30;LoopCount++)
 	rect=new Rect((Screen.width/22+(LoopCount)*(Screen.width/12)),10,Screen.width/15,Screen.width/15);
 	if(GUI.Button(rect,string.Empty,gSty[LoopCount]))
 	{
-		Tempstr="button"+LoopCount;
-		// Clicks while the editor is paused still set Tempstr but spawn nothing.
+		clickedButton="button"+LoopCount;
+		// Clicks while the editor is paused still set clickedButton but spawn nothing.
 		if(!Editortarget.ispaused)
 		{		
 		checkButtonsClick();
@@ -478,87 +478,87 @@ InventoryMoving=false;
 }
 
 /// <summary>
-/// Maps the button index held in Tempstr to a piece name; indices 20 to 29 map to nothing.
+/// Maps the button index held in clickedButton to a piece name; indices 20 to 29 map to nothing.
 /// </summary>
 void checkButtonsClick()
 {
-if(Tempstr=="button0")
+if(clickedButton=="button0")
 {
 creatObject("BoxBiglThin");
 }
-if(Tempstr=="button1")
+if(clickedButton=="button1")
 {
 creatObject("BoxSmallThin");
 }
-if(Tempstr=="button2")
+if(clickedButton=="button2")
 {
 creatObject("Curve90");   
 }
-if(Tempstr=="button3")
+if(clickedButton=="button3")
 {
 creatObject("One4CircleSmall");
 }
-if(Tempstr=="button4")
+if(clickedButton=="button4")
 {
 creatObject("One4Circle");
 }
-if(Tempstr=="button5")
+if(clickedButton=="button5")
 {
 creatObject("Ramp");
 }
-if(Tempstr=="button6")
+if(clickedButton=="button6")
 {
 creatObject("InsideCurve");
 }
-if(Tempstr=="button7")
+if(clickedButton=="button7")
 {
 creatObject("SmallCone");
 }
-if(Tempstr=="button8")
+if(clickedButton=="button8")
 {
 creatObject("HalfCircle");
 }
-if(Tempstr=="button9")
+if(clickedButton=="button9")
 {
 creatObject("BoxAngle");
 }
-if(Tempstr=="button10")
+if(clickedButton=="button10")
 {
 creatObject("BoxSmallThick");
 }
-if(Tempstr=="button11")
+if(clickedButton=="button11")
 {
 creatObject("BoxBiglThick");
 }
-if(Tempstr=="button12")
+if(clickedButton=="button12")
 {
 creatObject("HalfRamp");
 }
-if(Tempstr=="button13")
+if(clickedButton=="button13")
 {
 creatObject("BigCone");
 }
-if(Tempstr=="button14")
+if(clickedButton=="button14")
 {
 creatObject("CurveConeSmall");
 }
-if(Tempstr=="button15")
+if(clickedButton=="button15")
 {
 creatObject("CurveConeLong");
 }
-if(Tempstr=="button16")
+if(clickedButton=="button16")
 {
 creatObject("CircleRotater");
 }
-if(Tempstr=="button17")
+if(clickedButton=="button17")
 {
 creatObject("circle");
 }
-if(Tempstr=="button18")
+if(clickedButton=="button18")
 {
 creatObject("Booster");
 }
-if(Tempstr=="button19")
+if(clickedButton=="button19")
 {
 creatObject("bomb");
 }

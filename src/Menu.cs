@@ -258,10 +258,10 @@ public class Menu : MonoBehaviour
                 bikenumber = packcount;
                 biketexturechange.isbikeclicked = true;
                 GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewpacktexture();
-                var particle6 = Instantiate(Resources.Load("HelixHealing"),
+                var particleclone = Instantiate(Resources.Load("HelixHealing"),
                                             GameObject.Find("Bikeparticlepos").transform.position,
                                             GameObject.Find("Bikeparticlepos").transform.rotation) as GameObject;
-                Destroy(particle6, 2.0f);
+                Destroy(particleclone, 2.0f);
                 iTween.MoveTo(GameObject.Find("BikeBody"),
                               iTween.Hash("y", -1.16, "time", 0.5, "delay", 0, "easeType", "easeInExpo"));
                 iTween.MoveTo(GameObject.Find("BikeBody"),

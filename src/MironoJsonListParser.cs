@@ -39,14 +39,14 @@ private int hundredCounter;
 		mee.StartCoroutine(mee.getTopLevelsList(mee.hundredCounter));	
 	}
 	
-	IEnumerator getTopLevelsList(int nm){
+	IEnumerator getTopLevelsList(int page){
 
 		Debug.Log("balatm Loading Data from php");
 		
-		string strr = "http://levels-server.example/game/list_new.php?need="+nm; 
+		string url = "http://levels-server.example/game/list_new.php?need="+page; 
 		
-		WWW downloader = new WWW(strr);
-		print("loading list w8.."+strr);
+		WWW downloader = new WWW(url);
+		print("loading list w8.."+url);
 		yield return downloader;
 		if (downloader.error == null)
 		{
@@ -65,17 +65,17 @@ private int hundredCounter;
 		Debug.Log("Succesfully created JSONObject"+jsonObject.ToString());
 		
 		
-		JSONArray jj = jsonObject.GetArray("alldata");
+		JSONArray alldata = jsonObject.GetArray("alldata");
 				
-		if(jj != null)
+		if(alldata != null)
 		{
 				
-		for(int i=0;i<jj.Length;i++)
+		for(int i=0;i<alldata.Length;i++)
 		{
 		
 		LVO templv  = new LVO();
 		
-		JSONObject tempJobj = jj[i].Obj;
+		JSONObject tempJobj = alldata[i].Obj;
 				
 		templv.uname = tempJobj.GetString("uname");
 		templv.levelname = tempJobj.GetString("levelname");

@@ -26,10 +26,10 @@ public class SliderControlVertical : MonoBehaviour {
 		}
 		for (int i = first - 1; i < levels.Count && i < first + 99; i++)
 		{
-			GameObject tamp = Instantiate(Resources.Load("Downloadlevelsicon"), new Vector3(.01f, .01f - (i - first + 1)/5.3f, 1), Quaternion.identity) as GameObject;
-			tamp.name = "tile" + (i + 1);
-			tamp.transform.parent = transform;
-			tamp.GetComponent<prevDonloaded>().levelName = levels[i].levelname;
+			GameObject tile = Instantiate(Resources.Load("Downloadlevelsicon"), new Vector3(.01f, .01f - (i - first + 1)/5.3f, 1), Quaternion.identity) as GameObject;
+			tile.name = "tile" + (i + 1);
+			tile.transform.parent = transform;
+			tile.GetComponent<prevDonloaded>().levelName = levels[i].levelname;
 		}
 	}
 

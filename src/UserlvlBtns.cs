@@ -5,7 +5,7 @@ using UnityEngine;
 /// firing several tab actions.
 /// </summary>
 public class UserlvlBtns : MonoBehaviour {
-	bool _boolean;
+	bool tabsLocked;
 	/// <summary>
 	/// First level number of each tab: tab n starts at 1+100*(n-1), so tab 3 starts at 201.
 	/// </summary>
@@ -80,7 +80,7 @@ public class UserlvlBtns : MonoBehaviour {
 
 			// vertical buttons
 
-			if(GameObject.Find("downTab1").guiTexture.HitTest(Input.mousePosition) && _boolean==false)
+			if(GameObject.Find("downTab1").guiTexture.HitTest(Input.mousePosition) && tabsLocked==false)
 			{
 				// Only the first tab hit in this chain acts, and only while the lock is off; old
 				// tiles are cleared before the new range is built.
@@ -90,7 +90,7 @@ public class UserlvlBtns : MonoBehaviour {
 
 			}
 
-			else if(GameObject.Find("downTab2").guiTexture.HitTest(Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find("downTab2").guiTexture.HitTest(Input.mousePosition) && tabsLocked==false)
 			{
 				print ("creatNext Buttons in 2");
 				SliderControlVertical.mee.clearTiles();
@@ -98,56 +98,56 @@ public class UserlvlBtns : MonoBehaviour {
 				
 			}
 
-			else if(GameObject.Find("downTab3").guiTexture.HitTest(Input.mousePosition)  && _boolean==false)
+			else if(GameObject.Find("downTab3").guiTexture.HitTest(Input.mousePosition)  && tabsLocked==false)
 			{
 				print ("creatNext Buttons in 3");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[2]);
 				
 			}
-			else if(GameObject.Find("downTab4").guiTexture.HitTest(Input.mousePosition)  && _boolean==false)
+			else if(GameObject.Find("downTab4").guiTexture.HitTest(Input.mousePosition)  && tabsLocked==false)
 			{
 				print ("creatNext Buttons in 4");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[3]);
 				
 			}
-			else if(GameObject.Find("downTab5").guiTexture.HitTest(Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find("downTab5").guiTexture.HitTest(Input.mousePosition) && tabsLocked==false)
 			{
 				print ("creatNext Buttons in 5");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[4]);
 				
 			}	
-			else if(GameObject.Find("downTab6").guiTexture.HitTest(Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find("downTab6").guiTexture.HitTest(Input.mousePosition) && tabsLocked==false)
 			{
 				print ("creatNext Buttons in 6");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[5]);
 				
 			}	
-			else if(GameObject.Find("downTab7").guiTexture.HitTest(Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find("downTab7").guiTexture.HitTest(Input.mousePosition) && tabsLocked==false)
 			{
 				print ("creatNext Buttons in 7");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[6]);
 				
 			}
-			else if(GameObject.Find("downTab8").guiTexture.HitTest(Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find("downTab8").guiTexture.HitTest(Input.mousePosition) && tabsLocked==false)
 			{
 				print ("creatNext Buttons in 8");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[7]);
 				
 			}
-			else if(GameObject.Find("downTab9").guiTexture.HitTest(Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find("downTab9").guiTexture.HitTest(Input.mousePosition) && tabsLocked==false)
 			{
 				print ("creatNext Buttons in 9");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[8]);
 				
 			}
-			else if(GameObject.Find("downTab10").guiTexture.HitTest(Input.mousePosition)  && _boolean==false)
+			else if(GameObject.Find("downTab10").guiTexture.HitTest(Input.mousePosition)  && tabsLocked==false)
 			{
 				print ("creatNext Buttons in 10");
 				SliderControlVertical.mee.clearTiles();
@@ -158,15 +158,15 @@ public class UserlvlBtns : MonoBehaviour {
 			{
 				// popup backKeys
 
-				if(GameObject.Find("popupDown").guiTexture.HitTest(Input.mousePosition)  && _boolean==false)
+				if(GameObject.Find("popupDown").guiTexture.HitTest(Input.mousePosition)  && tabsLocked==false)
 				{
 
 				}
-				else if(GameObject.Find("popupTop").guiTexture.HitTest(Input.mousePosition)  && _boolean==false)
+				else if(GameObject.Find("popupTop").guiTexture.HitTest(Input.mousePosition)  && tabsLocked==false)
 				{
 
 				}
-				else if(GameObject.Find("popupBgBottom").guiTexture.HitTest(Input.mousePosition)  && _boolean==false)
+				else if(GameObject.Find("popupBgBottom").guiTexture.HitTest(Input.mousePosition)  && tabsLocked==false)
 				{
 
 				}
@@ -175,16 +175,16 @@ public class UserlvlBtns : MonoBehaviour {
 			
 			// The lock is set on every click inside the popup, hit or miss, so tab buttons stay
 			// dead for two seconds after any click.
-			_boolean=true;
-			CancelInvoke("_booleanFalse");
-			Invoke("_booleanFalse",2);
+			tabsLocked=true;
+			CancelInvoke("unlockTabs");
+			Invoke("unlockTabs",2);
 		}
 	}
 	/// <summary>
 	/// Invoked by name, so renaming this method breaks the unlock.
 	/// </summary>
-	void _booleanFalse()
+	void unlockTabs()
 	{
-		_boolean=false;
+		tabsLocked=false;
 	}
 }

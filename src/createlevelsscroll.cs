@@ -23,24 +23,24 @@ public class createlevelsscroll : MonoBehaviour {
 		print("creating previous level box Items" + PlayerPrefs.GetString("createulevels"));
 
 		// Created level names are stored as one underscore-separated string.
-		string[] listOfDownloadedLevels=PlayerPrefs.GetString("createulevels").Split('_');
+		string[] listOfCreatedLevels=PlayerPrefs.GetString("createulevels").Split('_');
 
-		for (int  i= 0; i< listOfDownloadedLevels.Length ; i++)
+		for (int  i= 0; i< listOfCreatedLevels.Length ; i++)
 		{
 			
 			// Pieces of two characters or fewer, such as the empty ones from a leading or doubled
 			// underscore, get no tile.
-			if (listOfDownloadedLevels[i].Length >2)
+			if (listOfCreatedLevels[i].Length >2)
 			{
 
 				// Tiles are spaced by index, so a skipped piece leaves a gap; index 2 sits at x
 				// 0.01+2/5.3, about 0.387.
-				GameObject tamp= Instantiate(Resources.Load("Createlvlgroup"),new Vector3 (.01f+i/5.3f,.01f,1),Quaternion.identity) as GameObject ;
-				tamp.name="tile"+(i+1);
+				GameObject tile= Instantiate(Resources.Load("Createlvlgroup"),new Vector3 (.01f+i/5.3f,.01f,1),Quaternion.identity) as GameObject ;
+				tile.name="tile"+(i+1);
 				
-				tamp.transform.parent=createbuttonsholder.transform;
-				print(tamp+"ffff"+listOfDownloadedLevels[i]+"iteams");
-				tamp.GetComponent<prevCreated>().levelName=listOfDownloadedLevels[i];
+				tile.transform.parent=createbuttonsholder.transform;
+				print(tile+"ffff"+listOfCreatedLevels[i]+"iteams");
+				tile.GetComponent<prevCreated>().levelName=listOfCreatedLevels[i];
 				
 			}
 		}

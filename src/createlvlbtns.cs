@@ -35,7 +35,7 @@ public class createlvlbtns : MonoBehaviour {
 		if (Menu_Vallavex.Inselectthemeactive)
 
 		{
-			playerNametext=GUI.TextField(new Rect(nametextposs,Screen.height/1.24f,Screen.width/6,Screen.width/3.3f),playerNametext,8,Downloadlvlbtn .meee.username_style);	
+			playerNametext=GUI.TextField(new Rect(nametextposs,Screen.height/1.24f,Screen.width/6,Screen.width/3.3f),playerNametext,8,Downloadlvlbtn.mee.username_style);	
 
 			// Strips all but ASCII letters, digits and spaces, also from pasted text.
 			playerNametext=Regex.Replace(playerNametext, "[^a-zA-Z0-9 ]", string.Empty);

@@ -23,15 +23,15 @@ public class downloadlevelsscroll : MonoBehaviour {
 		// Unlike the created list, every piece gets a tile, including empty ones.
 		for (int  i= 0; i< listOfDownloadedLevels.Length ; i++)
 		{
-			GameObject tamp= Instantiate(Resources.Load("Downloadlevelsicon"),new Vector3 (.01f+i/5.3f,.01f,1),Quaternion.identity) as GameObject ;
-			tamp.name="tile"+(i+1);
+			GameObject tile= Instantiate(Resources.Load("Downloadlevelsicon"),new Vector3 (.01f+i/5.3f,.01f,1),Quaternion.identity) as GameObject ;
+			tile.name="tile"+(i+1);
 			
-			tamp.transform.parent=downloadbuttonsholder.transform;
+			tile.transform.parent=downloadbuttonsholder.transform;
 			
-			tamp.GetComponent<prevDonloaded>().levelName=listOfDownloadedLevels[i];
+			tile.GetComponent<prevDonloaded>().levelName=listOfDownloadedLevels[i];
 			// Each level's icon is chosen from its saved skybox number, which must be a valid
 			// index into aa; an unsaved key gives 0.
-			tamp.GetComponent<prevDonloaded>().myLvlGui.texture=aa[PlayerPrefs.GetInt(listOfDownloadedLevels[i]+"skyboxnumber")];
+			tile.GetComponent<prevDonloaded>().myLvlGui.texture=aa[PlayerPrefs.GetInt(listOfDownloadedLevels[i]+"skyboxnumber")];
 		}
 	}
 
